@@ -103,7 +103,7 @@ namespace OBROVIK.Yun.Aliyun
             {
                 ObrovikFile.CreateDirTree(m_LogPath);
             }
-            SetRetStatus(ETransStatus.Nothing);
+            SetRetStatus(ETransStatus.eNull);
         }
 
         Action<ProgressArgs> ISDK.SendEvent
@@ -222,14 +222,14 @@ namespace OBROVIK.Yun.Aliyun
                             || GlobalOSS.m_TransStatus == GlobalOSS.TransStatus.bPausing)
                         {
                             strRet = "手动中断";
-                            SetRetStatus(ETransStatus.Stop);
+                            SetRetStatus(ETransStatus.ePaused);
                             return strRet;
                         }
                         if (GlobalOSS.m_TransStatus == GlobalOSS.TransStatus.bStoped
                             || GlobalOSS.m_TransStatus == GlobalOSS.TransStatus.bPaused)
                         {
                             strRet = "手动中断";
-                            SetRetStatus(ETransStatus.Stop);
+                            SetRetStatus(ETransStatus.ePaused);
                             return strRet;
                         }
 
@@ -282,14 +282,14 @@ namespace OBROVIK.Yun.Aliyun
                     else
                     {
                         strRet = "发生错误：本地文件不存在。";
-                        SetRetStatus(ETransStatus.Fail);
+                        SetRetStatus(ETransStatus.eFail);
                     }
                 }
             }
             catch (Exception ex)
             {
                 strRet = "发生错误：" + ex.Message;
-                SetRetStatus(ETransStatus.Fail);
+                SetRetStatus(ETransStatus.eFail);
             }
 
             return strRet;
@@ -348,7 +348,7 @@ namespace OBROVIK.Yun.Aliyun
                     catch (Exception ex)
                     {
                         strRet = "上传失败：" + ex.Message;
-                        SetRetStatus(ETransStatus.Fail);
+                        SetRetStatus(ETransStatus.eFail);
                         return strRet;
                     }
                     if (bOss)
@@ -373,7 +373,7 @@ namespace OBROVIK.Yun.Aliyun
                             {
                                 requestTemp.Close();
                                 requestTemp.Dispose();
-                                SetRetStatus(ETransStatus.Success);
+                                SetRetStatus(ETransStatus.eSucc);
                                 return "same";
                             }
                         }
@@ -386,7 +386,7 @@ namespace OBROVIK.Yun.Aliyun
                             {
                                 requestTemp.Close();
                                 requestTemp.Dispose();
-                                SetRetStatus(ETransStatus.Success);
+                                SetRetStatus(ETransStatus.eSucc);
                                 return "same";
                             }
                         }
@@ -406,18 +406,18 @@ namespace OBROVIK.Yun.Aliyun
                 catch (OssException ex)
                 {
                     strRet = "上传失败：" + ex.Message;
-                    SetRetStatus(ETransStatus.Fail);
+                    SetRetStatus(ETransStatus.eFail);
                 }
                 catch (Exception ex)
                 {
                     strRet = "上传失败：" + ex.Message;
-                    SetRetStatus(ETransStatus.Fail);
+                    SetRetStatus(ETransStatus.eFail);
                 }
             }
             else
             {
                 strRet = "对象不是文件：" + localPath;
-                SetRetStatus(ETransStatus.Fail);
+                SetRetStatus(ETransStatus.eFail);
                 return strRet;
             }
 
@@ -444,14 +444,14 @@ namespace OBROVIK.Yun.Aliyun
                             || GlobalOSS.m_TransStatus == GlobalOSS.TransStatus.bStoped)
                         {
                             strRet = "手动中断";
-                            SetRetStatus(ETransStatus.Stop);
+                            SetRetStatus(ETransStatus.ePaused);
                             return strRet;
                         }
                         if (GlobalOSS.m_TransStatus == GlobalOSS.TransStatus.bPausing
                             || GlobalOSS.m_TransStatus == GlobalOSS.TransStatus.bPaused)
                         {
                             strRet = "手动暂停";
-                            SetRetStatus(ETransStatus.Stop);
+                            SetRetStatus(ETransStatus.ePaused);
                             return strRet;
                         }
                         //对象key
@@ -498,12 +498,12 @@ namespace OBROVIK.Yun.Aliyun
             catch (OssException ex)
             {
                 strRet = ex.Message;
-                SetRetStatus(ETransStatus.Fail);
+                SetRetStatus(ETransStatus.eFail);
             }
             catch (Exception ex)
             {
                 strRet = ex.Message;
-                SetRetStatus(ETransStatus.Fail);
+                SetRetStatus(ETransStatus.eFail);
             }
             return strRet;
         }
@@ -540,7 +540,7 @@ namespace OBROVIK.Yun.Aliyun
             string Md5Local = "";
             if(!GetObjectInfo(bucketName, remotePath, ref Md5OSS, ref iOSSLen, ref ObjectType))
             {
-                SetRetStatus(ETransStatus.Fail);
+                SetRetStatus(ETransStatus.eFail);
                 return "OSS文件不存在";
             }
 
@@ -558,7 +558,7 @@ namespace OBROVIK.Yun.Aliyun
                 }
                 else if (iLocalLen == iOSSLen)
                 {
-                    SetRetStatus(ETransStatus.Success);
+                    SetRetStatus(ETransStatus.eSucc);
                     ObrovikFile.DeleteFile(strCheckPointTempFile);
                     return "same";
                 }
@@ -588,19 +588,19 @@ namespace OBROVIK.Yun.Aliyun
                             catch { }
                             if (Md5OSS == Md5Local)
                             {
-                                SetRetStatus(ETransStatus.Success);
+                                SetRetStatus(ETransStatus.eSucc);
                                 return "same";
                             }
                         }
                         else
                         {
-                            SetRetStatus(ETransStatus.Success);
+                            SetRetStatus(ETransStatus.eSucc);
                             return "same";
                         }
                     }
                     else
                     {
-                        SetRetStatus(ETransStatus.Success);
+                        SetRetStatus(ETransStatus.eSucc);
                         return "same";
                     }
                 }
@@ -669,7 +669,7 @@ namespace OBROVIK.Yun.Aliyun
                                 fs.Dispose();
                                 strRet = "手动中断";
                                 System.IO.File.Delete(strCheckPointTempFile);
-                                SetRetStatus(ETransStatus.Stop);
+                                SetRetStatus(ETransStatus.ePaused);
                                 m_bResumeDownFlag = false;
                                 return strRet;
                             }
@@ -681,7 +681,7 @@ namespace OBROVIK.Yun.Aliyun
                                 fs.Dispose();
                                 strRet = "手动暂停";
                                 m_bResumeDownFlag = false;
-                                SetRetStatus(ETransStatus.Stop);
+                                SetRetStatus(ETransStatus.ePaused);
                                 return strRet;
                             }
                             // Only bytes actually read are written. The last read is usually
@@ -721,7 +721,7 @@ namespace OBROVIK.Yun.Aliyun
                                 fs.Dispose();
                                 strRet = "手动中断";
                                 System.IO.File.Delete(strCheckPointTempFile);
-                                SetRetStatus(ETransStatus.Stop);
+                                SetRetStatus(ETransStatus.ePaused);
                                 return strRet;
                             }
                             if (GlobalOSS.m_TransStatus == GlobalOSS.TransStatus.bPausing
@@ -731,7 +731,7 @@ namespace OBROVIK.Yun.Aliyun
                                 fs.Close();
                                 fs.Dispose();
                                 strRet = "手动暂停";
-                                SetRetStatus(ETransStatus.Stop);
+                                SetRetStatus(ETransStatus.ePaused);
                                 return strRet;
                             }
                             fs.Write(bufferTemp, 0, bytesRead);
@@ -749,13 +749,13 @@ namespace OBROVIK.Yun.Aliyun
             catch (OssException ex)
             {
                 m_bResumeDownFlag = false;
-                SetRetStatus(ETransStatus.Fail);
+                SetRetStatus(ETransStatus.eFail);
                 strRet = ex.Message;
             }
             catch (Exception ex)
             {
                 m_bResumeDownFlag = false;
-                SetRetStatus(ETransStatus.Fail);
+                SetRetStatus(ETransStatus.eFail);
                 strRet = ex.Message;
             }
             return strRet;
@@ -783,7 +783,7 @@ namespace OBROVIK.Yun.Aliyun
             }
             catch (Exception ex)
             {
-                SetRetStatus(ETransStatus.Fail);
+                SetRetStatus(ETransStatus.eFail);
                 return ex.Message;
             }
 
@@ -803,7 +803,7 @@ namespace OBROVIK.Yun.Aliyun
                         {
                             requestTemp1.Close();
                             requestTemp1.Dispose();
-                            SetRetStatus(ETransStatus.Success);
+                            SetRetStatus(ETransStatus.eSucc);
                             return "same";
                         }
                     }
@@ -812,7 +812,7 @@ namespace OBROVIK.Yun.Aliyun
                     {
                         requestTemp1.Close();
                         requestTemp1.Dispose();
-                        SetRetStatus(ETransStatus.Success);
+                        SetRetStatus(ETransStatus.eSucc);
                         return "same";
                     }
                 }
@@ -822,7 +822,7 @@ namespace OBROVIK.Yun.Aliyun
                     {
                         requestTemp1.Close();
                         requestTemp1.Dispose();
-                        SetRetStatus(ETransStatus.Success);
+                        SetRetStatus(ETransStatus.eSucc);
                         return "same";
                     }
                 }
@@ -884,7 +884,7 @@ namespace OBROVIK.Yun.Aliyun
                         requestTemp1.Dispose();
                         strRet = "手动中断";
                         System.IO.File.Delete(strCheckPointTempFile);
-                        SetRetStatus(ETransStatus.Stop);
+                        SetRetStatus(ETransStatus.ePaused);
                         SetCurrFilename("");
                         m_bResumeUpFlag = false;
                         return strRet;
@@ -895,7 +895,7 @@ namespace OBROVIK.Yun.Aliyun
                         requestTemp1.Close();
                         requestTemp1.Dispose();
                         strRet = "手动暂停";
-                        SetRetStatus(ETransStatus.Stop);
+                        SetRetStatus(ETransStatus.ePaused);
                         SetCurrFilename("");
                         m_bResumeUpFlag = false;
                         return strRet;
@@ -956,13 +956,13 @@ namespace OBROVIK.Yun.Aliyun
                 }
                 catch (Exception) { }
 
-                SetRetStatus(ETransStatus.Success);
+                SetRetStatus(ETransStatus.eSucc);
             }
             catch (Exception e)
             {
                 requestTemp1.Close();
                 requestTemp1.Dispose();
-                SetRetStatus(ETransStatus.Fail);
+                SetRetStatus(ETransStatus.eFail);
                 strRet = e.Message;
             }
 
@@ -1210,18 +1210,18 @@ namespace OBROVIK.Yun.Aliyun
                     nextMarker = result.NextMarker;
                 } while (result.IsTruncated);
 
-                SetRetStatus(ETransStatus.Success);
+                SetRetStatus(ETransStatus.eSucc);
 
                 return iTransed;
             }
             catch (OssException) 
             { 
-                SetRetStatus(ETransStatus.Fail);
+                SetRetStatus(ETransStatus.eFail);
                 return iTransed; 
             }
             catch (Exception) 
             { 
-                SetRetStatus(ETransStatus.Fail);
+                SetRetStatus(ETransStatus.eFail);
                 return iTransed; 
             }
         }
