@@ -55,27 +55,27 @@ namespace OBROVIK.Yun.UI
         private void linkLabelSoft_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             // Each link appends the software label as the query string.
-            ObrovikApi.ApiOpenUrl("http://" + Common.Config.strObrovikDomain + "/soft/?" + Common.Config.strSoftLabel);
+            ObrovikApi.ApiOpenUrl("http://" + Config.strObrovikDomain + "/soft/?" + Config.strSoftLabel);
         }
 
         private void linkLabelService_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            ObrovikApi.ApiOpenUrl("http://" + Common.Config.strObrovikDomain + "/Special/Service/?" + Common.Config.strSoftLabel);
+            ObrovikApi.ApiOpenUrl("http://" + Config.strObrovikDomain + "/Special/Service/?" + Config.strSoftLabel);
         }
 
         private void linkLabelDaiwei_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            ObrovikApi.ApiOpenUrl("http://" + Common.Config.strObrovikDomain + "/security/?" + Common.Config.strSoftLabel);
+            ObrovikApi.ApiOpenUrl("http://" + Config.strObrovikDomain + "/security/?" + Config.strSoftLabel);
         }
 
         private void linkLabelHost_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            ObrovikApi.ApiOpenUrl("http://" + Common.Config.strObrovikDomain + "/soft/hostmaster/?" + Common.Config.strSoftLabel);
+            ObrovikApi.ApiOpenUrl("http://" + Config.strObrovikDomain + "/soft/hostmaster/?" + Config.strSoftLabel);
         }
 
         private void labelAdv_Click(object sender, EventArgs e)
         {
-            ObrovikApi.ApiOpenUrl("http://" + Common.Config.strObrovikDomain + "/?" + Common.Config.strSoftLabel);
+            ObrovikApi.ApiOpenUrl("http://" + Config.strObrovikDomain + "/?" + Config.strSoftLabel);
         }
 
         /// <summary>

@@ -880,7 +880,7 @@ namespace OBROVIK.Yun.UI
                     transinfo.bucketName = GlobalOSS.CurrBucket;
                     transinfo.localPath = strLocalPath;
                     transinfo.remotePath = strRemotePath;
-                    transinfo.transType = ETransType.DOWN;     //下载
+                    transinfo.transType = ETransType.Download;     //下载
 
                     ObrovikFileCache.AddWaitTransList(transinfo);
                     iTransCount++;
@@ -1027,7 +1027,7 @@ namespace OBROVIK.Yun.UI
                 transinfo.bucketName = GlobalOSS.CurrBucket;
                 transinfo.localPath = oDir;
                 transinfo.remotePath = remoteDir;
-                transinfo.transType = ETransType.UP;     //上传
+                transinfo.transType = ETransType.Upload;     //上传
 
                 ObrovikFileCache.AddWaitTransList(transinfo);
 
@@ -1067,7 +1067,7 @@ namespace OBROVIK.Yun.UI
                     transinfo.bucketName = GlobalOSS.CurrBucket;
                     transinfo.localPath = strLocalPath;
                     transinfo.remotePath = strDstPath;
-                    transinfo.transType = ETransType.UP;     //上传
+                    transinfo.transType = ETransType.Upload;     //上传
 
                     ObrovikFileCache.AddWaitTransList(transinfo);
 
@@ -1152,7 +1152,7 @@ namespace OBROVIK.Yun.UI
                             transinfo.bucketName = GlobalOSS.CurrBucket;
                             transinfo.localPath = strLocalPath;
                             transinfo.remotePath = strRemotePath;
-                            transinfo.transType = ETransType.DOWN;     //下载
+                            transinfo.transType = ETransType.Download;     //下载
 
                             ObrovikFileCache.AddWaitTransList(transinfo);
                         }
@@ -1238,7 +1238,7 @@ namespace OBROVIK.Yun.UI
                         transinfo.bucketName = GlobalOSS.CurrBucket;
                         transinfo.localPath = "-";
                         transinfo.remotePath = subName;
-                        transinfo.transType = ETransType.DELETE;     //删除类型，查看线程或者ossExec
+                        transinfo.transType = ETransType.Delete;     //删除类型，查看线程或者ossExec
 
                         ObrovikFileCache.AddWaitTransList(transinfo);
                     }
@@ -1359,7 +1359,7 @@ namespace OBROVIK.Yun.UI
                                 transinfo.bucketName = GlobalOSS.CurrBucket;
                                 transinfo.localPath = strDir;
                                 transinfo.remotePath = strRemote;
-                                transinfo.transType = ETransType.UP;     //上传
+                                transinfo.transType = ETransType.Upload;     //上传
                                 iNow++;
                                 ObrovikFileCache.AddWaitTransList(transinfo);
                             }
@@ -1457,7 +1457,7 @@ namespace OBROVIK.Yun.UI
                     transinfo.bucketName = GlobalOSS.CurrBucket;
                     transinfo.localPath = "-";
                     transinfo.remotePath = strRemotePath;
-                    transinfo.transType = ETransType.DELETE;     //删除类型，查看线程或者ossExec
+                    transinfo.transType = ETransType.Delete;     //删除类型，查看线程或者ossExec
 
                     ObrovikFileCache.AddWaitTransList(transinfo);
                     iDelCount++;
@@ -1560,7 +1560,7 @@ namespace OBROVIK.Yun.UI
                     transinfo.bucketName = GlobalOSS.CurrBucket;
                     transinfo.localPath = strDir;
                     transinfo.remotePath = strRemote;
-                    transinfo.transType = ETransType.UP;     //上传
+                    transinfo.transType = ETransType.Upload;     //上传
 
                     ObrovikFileCache.AddWaitTransList(transinfo);
                 }//for
@@ -1717,7 +1717,7 @@ namespace OBROVIK.Yun.UI
                             transinfo.bucketName = GlobalOSS.CurrBucket;
                             transinfo.localPath = strLocalPath;
                             transinfo.remotePath = strRemotePath;
-                            transinfo.transType = ETransType.DOWN;     //下载
+                            transinfo.transType = ETransType.Download;     //下载
 
                             ObrovikFileCache.AddWaitTransList(transinfo);
                         }

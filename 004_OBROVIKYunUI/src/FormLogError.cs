@@ -249,20 +249,20 @@ namespace OBROVIK.Yun.UI
                                 {
                                     transInfo.localPath = localPath;
                                     transInfo.remotePath = remotePath;
-                                    transInfo.transType = ETransType.ETT_Upload;
+                                    transInfo.transType = ETransType.Upload;
                                 }
                                 else if (str4 == "下载")
                                 {
                                     transInfo.localPath = localPath;
                                     transInfo.remotePath = remotePath;
-                                    transInfo.transType = ETransType.ETT_Download;
+                                    transInfo.transType = ETransType.Download;
                                 }
                                 else if (str4 == "删除")
                                 {
                                     // A deletion has no local file, so "-" fills the local path.
                                     transInfo.localPath = "-";
                                     transInfo.remotePath = remotePath;
-                                    transInfo.transType = ETransType.ETT_DeleteObject;
+                                    transInfo.transType = ETransType.Delete;
                                 }
                                 ObrovikFileCache.AddWaitTransList(transInfo);
                             }

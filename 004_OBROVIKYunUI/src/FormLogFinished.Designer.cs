@@ -193,20 +193,20 @@ namespace OBROVIK.Yun.UI
                 this._formMain.m_iSuccLog = iSuccCount;
                 if (iSuccCount < m_iMaxShow)
                 {
-                    this._formMain._tabPageLogFinished.Text = "已完成(" + iSuccCount + ")";
+                    this._formTransList.buttonSucced.Text = "已完成(" + iSuccCount + ")";
                 }
                 else
                 {
-                    this._formMain._tabPageLogFinished.Text = "已完成(" + m_iMaxShow + "+)";
+                    this._formTransList.buttonSucced.Text = "已完成(" + m_iMaxShow + "+)";
                 }
                 this._formMain.m_iFailLog = iFailCount;
                 if (iFailCount < m_iMaxShow)
                 {
-                    this._formMain._tabPageLogError.Text = "已失败(" + iFailCount + ")";
+                    this._formTransList.buttonFailed.Text = "已失败(" + iFailCount + ")";
                 }
                 else
                 {
-                    this._formMain._tabPageLogError.Text = "已失败(" + m_iMaxShow + "+)";
+                    this._formTransList.buttonFailed.Text = "已失败(" + m_iMaxShow + "+)";
                 }
                 if (this.Visible)
                 {
@@ -219,7 +219,7 @@ namespace OBROVIK.Yun.UI
             }
             catch (Exception e)
             {
-                DebugLogger.OutToLogFile("ShowLogProc() - " + e.ToString());
+                ObrovikLog.WriteSystemLog("ShowLogProc() - " + e.ToString());
             }
         }
 

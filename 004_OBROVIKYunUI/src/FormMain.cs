@@ -301,7 +301,7 @@ namespace OBROVIK.Yun.UI
         /// </summary>
         private void buttonMyOSS_Click(object sender, EventArgs e)
         {
-            FormOSSInfo form = new FormOSSInfo();
+            FormBucketList form = new FormBucketList();
             form.ShowInTaskbar = false;
             form.ShowDialog();
         }
@@ -361,13 +361,13 @@ namespace OBROVIK.Yun.UI
             // The timer turns itself off on the first tick, so this decision is made once per
             // enabling.
             timerTrans.Enabled = false;
-            if (ObrovikFileCache.CheckNeedTransTask() == true && GlobalOSS.m_TransStatus == GlobalOSS.TransStatus.Idle)
+            if (ObrovikFileCache.CheckNeedTransTask() == true && GlobalOSS.m_TransStatus == GlobalOSS.TransStatus.bNull)
             {
                 // A pending queue starts without asking only when both auto-run is "1" and no
                 // transfer is active. Otherwise the user is asked first.
                 if (m_ini.GetSysAutoRun() == "1")
                 {
-                    GlobalOSS.m_TransStatus = GlobalOSS.TransStatus.Start;
+                    GlobalOSS.m_TransStatus = GlobalOSS.TransStatus.bTransing;
                     buttonTransList_Click(sender, e);
                 }
                 else
@@ -375,7 +375,7 @@ namespace OBROVIK.Yun.UI
                     DialogResult result = MessageBoxEx.Show(this, "有未完成的传输队列，是否需要立即传输？", "星盾", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                     if (result == DialogResult.Yes)
                     {
-                        GlobalOSS.m_TransStatus = GlobalOSS.TransStatus.Start;
+                        GlobalOSS.m_TransStatus = GlobalOSS.TransStatus.bTransing;
                         buttonTransList_Click(sender, e);
                         // Accepting once stores auto-run as "1", so later sessions resume without
                         // the prompt.
@@ -385,7 +385,7 @@ namespace OBROVIK.Yun.UI
                     {
                         // Declining leaves the queue paused. AlertStartTrans asks again before the
                         // next transfer.
-                        GlobalOSS.m_TransStatus = GlobalOSS.TransStatus.Pause;
+                        GlobalOSS.m_TransStatus = GlobalOSS.TransStatus.bPaused;
                         labelTransCount.Text = "传输暂停";
                     }
                 }
@@ -393,7 +393,7 @@ namespace OBROVIK.Yun.UI
             else
             {
                 // Runs when nothing is pending or a transfer state is already set.
-                GlobalOSS.m_TransStatus = GlobalOSS.TransStatus.Start;
+                GlobalOSS.m_TransStatus = GlobalOSS.TransStatus.bTransing;
             }
         }
         #endregion
@@ -462,7 +462,7 @@ namespace OBROVIK.Yun.UI
             // The warning about running transfers appears only in the Start or Doing state and
             // only when the transferring list has items. Every other case gets the plain exit
             // confirmation.
-            if (GlobalOSS.m_TransStatus == GlobalOSS.TransStatus.Start || GlobalOSS.m_TransStatus == GlobalOSS.TransStatus.Doing)
+            if (GlobalOSS.m_TransStatus == GlobalOSS.TransStatus.bTransing || GlobalOSS.m_TransStatus == GlobalOSS.TransStatus.bTransing)
             {
                 if (m_FormTransList.m_FormTransing.listViewObject.Items.Count != 0)
                 {
@@ -472,7 +472,7 @@ namespace OBROVIK.Yun.UI
                         // Setting Stop and then pumping messages for about one second (10 × 100
                         // ms) keeps the window responsive while transfer code sees the Stop state,
                         // before the process ends.
-                        GlobalOSS.m_TransStatus = GlobalOSS.TransStatus.Stop;
+                        GlobalOSS.m_TransStatus = GlobalOSS.TransStatus.bStoping;
                         for (int i = 0; i < 10; i++)
                         {
                             Thread.Sleep(100);
@@ -556,7 +556,7 @@ namespace OBROVIK.Yun.UI
         {
             // Only the Doing state gets the transfer warning here. This path exits at once,
             // without the one-second wait used in FormClosing.
-            if (GlobalOSS.m_TransStatus == GlobalOSS.TransStatus.Doing)
+            if (GlobalOSS.m_TransStatus == GlobalOSS.TransStatus.bTransing)
             {
                 DialogResult result = MessageBox.Show("有传输任务正在进行中，是否需要结束程序？", "星盾", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                 if (result == DialogResult.Yes)
@@ -858,12 +858,12 @@ namespace OBROVIK.Yun.UI
         /// </summary>
         public bool AlertStartTrans()
         {
-            if (GlobalOSS.m_TransStatus == GlobalOSS.TransStatus.Pause)
+            if (GlobalOSS.m_TransStatus == GlobalOSS.TransStatus.bPaused)
             {
                 DialogResult result = MessageBoxEx.Show(this, "当前为暂停传输状态，是否立即开始传输？", "星盾", MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
                 if (result == DialogResult.OK)
                 {
-                    GlobalOSS.m_TransStatus = GlobalOSS.TransStatus.Start;
+                    GlobalOSS.m_TransStatus = GlobalOSS.TransStatus.bTransing;
                     return true;
                 }
                 else
@@ -871,9 +871,9 @@ namespace OBROVIK.Yun.UI
                     return false;
                 }
             }
-            else if (GlobalOSS.m_TransStatus == GlobalOSS.TransStatus.Finish)
+            else if (GlobalOSS.m_TransStatus == GlobalOSS.TransStatus.bSucc)
             {
-                GlobalOSS.m_TransStatus = GlobalOSS.TransStatus.Start;
+                GlobalOSS.m_TransStatus = GlobalOSS.TransStatus.bTransing;
             }
             return true;
 

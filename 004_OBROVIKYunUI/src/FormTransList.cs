@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using OBROVIK.Common;
-using OBROVIK.Yun.AliyunOSS.Tasks;
 using OBROVIK.Yun.Interfaces;
-using OBROVIK.Yun.UI.YunGlobal;
 using System.Drawing;
 
 namespace OBROVIK.Yun.UI

@@ -212,7 +212,7 @@ namespace OBROVIK.Yun.UI
 
             try
             {
-                if (t.transType == (ETransType)ETransType.f2c)
+                if (t.transType == (ETransType)ETransType.Upload)
                 {
                     string strRet = "";
                     _mainForm.SetNotifyStatus(1);
@@ -243,20 +243,20 @@ namespace OBROVIK.Yun.UI
                         // reports paused.
                         if ((strRet == "same") || strRet.Length == 0)
                         {
-                            t.status = ETransStatus.skip;
+                            t.status = ETransStatus.eSucc;
                             t.note = strRet;
                         }
                         else
                         {
-                            if (t.sdk.GetRetStatus() == ETransStatus.paused)
+                            if (t.sdk.GetRetStatus() == ETransStatus.ePaused)
                             {
                                 // A paused task keeps its place. When the queue is transing,
                                 // timer_Tick starts it again.
-                                t.status = ETransStatus.paused;
+                                t.status = ETransStatus.ePaused;
                             }
                             else 
                             {
-                                t.status = ETransStatus.failed;
+                                t.status = ETransStatus.eFail;
                                 t.note = strRet;
                             }
 
@@ -269,12 +269,12 @@ namespace OBROVIK.Yun.UI
                         DateTime tEnd = System.DateTime.Now;
                         t.usetime = ObrovikApi.GetTimeSpanFormat(tStart, tEnd);
                         t.iFileSize = ObrovikFile.GetFileLengh(t.localPath);
-                        t.status = ETransStatus.failed;
+                        t.status = ETransStatus.eFail;
                         t.note = strRet;
                         SetTransResult(t);
                     }
                 }
-                else if (t.transType == (ETransType)ETransType.c2f)
+                else if (t.transType == (ETransType)ETransType.Download)
                 {
                     _mainForm.SetNotifyStatus(2);
                     string strRet = "";
@@ -311,18 +311,18 @@ namespace OBROVIK.Yun.UI
                         t.usetime = ObrovikApi.GetTimeSpanFormat(tStart, timeEnd);
                         if ((strReturn == "same") || strReturn.Length == 0)
                         {
-                            t.status = ETransStatus.skip;
+                            t.status = ETransStatus.eSucc;
                             t.note = strReturn;
                         }
                         else
                         {
-                            if (t.sdk.GetRetStatus() == ETransStatus.paused)
+                            if (t.sdk.GetRetStatus() == ETransStatus.ePaused)
                             {
-                                t.status = ETransStatus.paused;
+                                t.status = ETransStatus.ePaused;
                             }
                             else
                             {
-                                t.status = ETransStatus.failed;
+                                t.status = ETransStatus.eFail;
                                 t.note = strReturn;
                             }
                         }
@@ -334,7 +334,7 @@ namespace OBROVIK.Yun.UI
                         DateTime timeEnd = System.DateTime.Now;
                         t.usetime = ObrovikApi.GetTimeSpanFormat(tStart, timeEnd);
                         t.iFileSize = fileLen;
-                        t.status = ETransStatus.failed; ;
+                        t.status = ETransStatus.eFail; ;
                         t.note = strReturn;
                         SetTransResult(t);
                     }
@@ -369,20 +369,20 @@ namespace OBROVIK.Yun.UI
                         // records how many. A result of zero objects is treated as an error.
                         if (iRet != 0)
                         {
-                            t.status = ETransStatus.skip;
+                            t.status = ETransStatus.eSucc;
                             t.note = "删除文件数：" + iRet.ToString();
                             SetTransResult(t);
                         }
                         else
                         {
-                            t.status = ETransStatus.failed;
+                            t.status = ETransStatus.eFail;
                             t.note = "删除发生错误";
                             SetTransResult(t);
                         }
                     }
                     catch 
                     {
-                        t.status = ETransStatus.failed;
+                        t.status = ETransStatus.eFail;
                         t.note = "删除发生错误";
                         SetTransResult(t);
                     }
@@ -459,7 +459,7 @@ namespace OBROVIK.Yun.UI
                     {
                         continue;
                     }
-                    if (ti.transType == (ETransType)ETransType.f2c)
+                    if (ti.transType == (ETransType)ETransType.Upload)
                     {
                        // 从 文件替换文件夹
                         List<string> lsAll = new List<string>();
@@ -551,7 +551,7 @@ namespace OBROVIK.Yun.UI
                             }
                         }
                     }
-                    else if (ti.transType == (ETransType)ETransType.c2f)
+                    else if (ti.transType == (ETransType)ETransType.Download)
                     {
                         // 从 文件替换文件夹
                         List<_ObjectInfo> filelist = new List<_ObjectInfo>();
@@ -621,7 +621,7 @@ namespace OBROVIK.Yun.UI
                         }
 
                     }
-                    else if (ti.transType == (ETransType)ETransType.fd)
+                    else if (ti.transType == (ETransType)ETransType.Delete)
                     {
                         m_task_ing.Add(ti);
                     }                    
@@ -738,7 +738,7 @@ namespace OBROVIK.Yun.UI
             long iSpeedKB_up = 0;
             long iSpeedKB_down = 0;
 
-            ETransStatus iUpState = ETransStatus.waitting;
+            ETransStatus iUpState = ETransStatus.eNull;
 
    
            
@@ -756,7 +756,7 @@ namespace OBROVIK.Yun.UI
                     {
                         break;
                     }
-                    if (m_task_ing[i].status == ETransStatus.doing) 
+                    if (m_task_ing[i].status == ETransStatus.eTransing) 
                     {
                         iWorkAlive++;
                         try
@@ -769,7 +769,7 @@ namespace OBROVIK.Yun.UI
                                 SetListviewData(i, m_iProcess, args.PercentDone.ToString());
 
                                 string strsize = "";
-                                if (m_task_ing[i].transType == (ETransType)ETransType.f2c)
+                                if (m_task_ing[i].transType == (ETransType)ETransType.Upload)
                                 {
                                     strsize = ObrovikApi.ConvertSpeedToString(args.SpeedKB_up);
                                     SetListviewData(i, m_iSpeed, strsize);
@@ -791,12 +791,12 @@ namespace OBROVIK.Yun.UI
                         {
                         }
                     }
-                    else if(m_task_ing[i].status ==ETransStatus.failed || m_task_ing[i].status == ETransStatus.skip)
+                    else if(m_task_ing[i].status ==ETransStatus.eFail || m_task_ing[i].status == ETransStatus.eSucc)
                     {
                         // Finished entries are logged as failed or succeeded, each controlled by
                         // its own switch. They are then dropped from both the view and the buffer.
                         bool bLog = false;
-                        if (m_task_ing[i].status == ETransStatus.failed)
+                        if (m_task_ing[i].status == ETransStatus.eFail)
                         {
                             l.succOrfail = "失败";
                             if (GlobalOSS.m_bRecordFailLog == true)
@@ -824,7 +824,7 @@ namespace OBROVIK.Yun.UI
                                 l.dstPath = m_task_ing[i].remotePath;
 
 
-                                if (m_task_ing[i].transType == (ETransType)ETransType.f2c)
+                                if (m_task_ing[i].transType == (ETransType)ETransType.Upload)
                                 {
                                     if (args.used == true)
                                     {
@@ -833,7 +833,7 @@ namespace OBROVIK.Yun.UI
 
                                     l.upOrdown = "上传";
                                 }
-                                else if (m_task_ing[i].transType == (ETransType)ETransType.c2f)
+                                else if (m_task_ing[i].transType == (ETransType)ETransType.Download)
                                 {
                                     if (args.used == true)
                                     {
@@ -878,7 +878,7 @@ namespace OBROVIK.Yun.UI
                         _formTransList.buttonTransing.Text = "传输中(" + m_task_ing.Count.ToString() + ")";
 
                         }
-                    else if (m_task_ing[i].status == ETransStatus.paused)
+                    else if (m_task_ing[i].status == ETransStatus.ePaused)
                     {
                         SetListviewData(i, m_iSpeed, "已暂停");
                     }
@@ -900,25 +900,25 @@ namespace OBROVIK.Yun.UI
             str += (iTasking % 10000).ToString() + "个";
 
             string strCaption = "";
-            if (GlobalOSS.m_TransStatus == GlobalOSS.TransStatus.stoping)
+            if (GlobalOSS.m_TransStatus == GlobalOSS.TransStatus.bStoping)
             {
                 strCaption = "正在停止中，剩余文件约：" + str;
             }
-            else if (GlobalOSS.m_TransStatus == GlobalOSS.TransStatus.pausing)
+            else if (GlobalOSS.m_TransStatus == GlobalOSS.TransStatus.bPausing)
             {
                 strCaption = "正在暂停中，剩余文件约：" + str;
             }
-            else if (GlobalOSS.m_TransStatus == GlobalOSS.TransStatus.stoped)
+            else if (GlobalOSS.m_TransStatus == GlobalOSS.TransStatus.bStoped)
             {
                 strCaption = "传输已停止，剩余文件约：" + str;
                 _mainForm.SetNotifyStatus(0);
             }
-            else if (GlobalOSS.m_TransStatus == GlobalOSS.TransStatus.paused)
+            else if (GlobalOSS.m_TransStatus == GlobalOSS.TransStatus.bPaused)
             {
                 strCaption = "传输已暂停，剩余文件约：" + str;
                 _mainForm.SetNotifyStatus(0);
             }
-            else if (GlobalOSS.m_TransStatus == GlobalOSS.TransStatus.transing && iTasking == 0)
+            else if (GlobalOSS.m_TransStatus == GlobalOSS.TransStatus.bTransing && iTasking == 0)
             {
                 if (_formTransList.m_FormLogError.Visible == false && _formTransList.m_FormLogFinished.Visible == false)
                 {
@@ -958,7 +958,7 @@ namespace OBROVIK.Yun.UI
                         strCaption = "没有传输任务。";
                     }
                 }
-                else if(m_task_ing.Count!=0 && GlobalOSS.m_TransStatus==GlobalOSS.TransStatus.transing)
+                else if(m_task_ing.Count!=0 && GlobalOSS.m_TransStatus==GlobalOSS.TransStatus.bTransing)
                 {
                     if (_formTransList.m_FormLogError.Visible == false
                         && _formTransList.m_FormLogFinished.Visible == false)
@@ -968,7 +968,7 @@ namespace OBROVIK.Yun.UI
                 }
             }
             // 暂停的情况下
-            if (iUpState == ETransStatus.pausing)
+            if (iUpState == ETransStatus.ePausing)
             {
                 _mainForm.labelStatus.Text = "正在暂停传输...";
                 timer.Interval = 1000;
@@ -999,7 +999,7 @@ namespace OBROVIK.Yun.UI
                 }
                 else
                 {
-                    if (GlobalOSS.m_TransStatus == GlobalOSS.TransStatus.stoping)
+                    if (GlobalOSS.m_TransStatus == GlobalOSS.TransStatus.bStoping)
                     {
                         if (strCaption.Length != 0)
                         {
@@ -1023,7 +1023,7 @@ namespace OBROVIK.Yun.UI
                 _mainForm.labelSpeed.Text = "传输速度：(↑" + strSpeedUp + ",↓" + strSpeedDown + ")";
 
                 iListviewCount = this.listViewObject.Items.Count;  // 重取ListView条目数
-                if (GlobalOSS.m_TransStatus == GlobalOSS.TransStatus.transing)
+                if (GlobalOSS.m_TransStatus == GlobalOSS.TransStatus.bTransing)
                 {
                     // 如果没有达到最大传输任务，则继续开始传输任务
                     if (iWorkAlive < ProgressProc.iMaxTransThreadCont && iWorkAlive < m_task_ing.Count)
@@ -1036,10 +1036,10 @@ namespace OBROVIK.Yun.UI
                             }
                             // A shorter interval is used while tasks are being started.
                             timer.Interval = 300;
-                            if (m_task_ing[i].status == ETransStatus.waitting || m_task_ing[i].status == ETransStatus.paused)
+                            if (m_task_ing[i].status == ETransStatus.eNull || m_task_ing[i].status == ETransStatus.ePaused)
                             {
                                 SetListviewData(i, m_iSpeed, "等待中");
-                                m_task_ing[i].status = ETransStatus.doing;
+                                m_task_ing[i].status = ETransStatus.eTransing;
                                 AddOneTransThread(m_task_ing[i]);
                                 iWorkAlive++;
                             }
@@ -1050,7 +1050,7 @@ namespace OBROVIK.Yun.UI
                         }
                     }
                 }
-                else if (GlobalOSS.m_TransStatus == GlobalOSS.TransStatus.pausing)
+                else if (GlobalOSS.m_TransStatus == GlobalOSS.TransStatus.bPausing)
                 {
                     // Pausing becomes paused only when every one of the first iMaxTransThreadCont
                     // entries is paused or waiting. One doing, failed or skip entry keeps the
@@ -1062,7 +1062,7 @@ namespace OBROVIK.Yun.UI
                         {
                             break;
                         }
-                        if (m_task_ing[i].status == ETransStatus.paused || m_task_ing[i].status == ETransStatus.waitting)
+                        if (m_task_ing[i].status == ETransStatus.ePaused || m_task_ing[i].status == ETransStatus.eNull)
                         {
                             bPaused=true;
                         }
@@ -1074,10 +1074,10 @@ namespace OBROVIK.Yun.UI
                     }
                     if (bPaused == true)
                     {
-                        GlobalOSS.m_TransStatus = GlobalOSS.TransStatus.paused;
+                        GlobalOSS.m_TransStatus = GlobalOSS.TransStatus.bPaused;
                     }
                 }
-                else if (GlobalOSS.m_TransStatus == GlobalOSS.TransStatus.stoping)
+                else if (GlobalOSS.m_TransStatus == GlobalOSS.TransStatus.bStoping)
                 {
                     // This uses the same rule as pausing: stoping turns into stoped only once the
                     // first iMaxTransThreadCont entries are all paused or waiting.
@@ -1088,7 +1088,7 @@ namespace OBROVIK.Yun.UI
                         {
                             break;
                         }
-                        if (m_task_ing[i].status == ETransStatus.paused || m_task_ing[i].status == ETransStatus.waitting)
+                        if (m_task_ing[i].status == ETransStatus.ePaused || m_task_ing[i].status == ETransStatus.eNull)
                         {
                             bStoped = true;
                         }
@@ -1100,7 +1100,7 @@ namespace OBROVIK.Yun.UI
                     }
                     if (bStoped == true)
                     {
-                        GlobalOSS.m_TransStatus = GlobalOSS.TransStatus.stoped;
+                        GlobalOSS.m_TransStatus = GlobalOSS.TransStatus.bStoped;
                     }
                 }
             }
@@ -1181,19 +1181,19 @@ namespace OBROVIK.Yun.UI
                 li.SubItems.Add(m_task_ing[i].bucketName);
 
 
-                if (m_task_ing[i].transType == (ETransType)ETransType.f2c)
+                if (m_task_ing[i].transType == (ETransType)ETransType.Upload)
                 {
                     strUpOrDown = "上传";
                     // For an upload, the size is read from the local file now. Downloads and
                     // deletes show "-" until the timer fills in the size from progress.
                     strFileSize = ObrovikApi.ConvertBytesToKbEx(ObrovikFile.GetFileLengh(m_task_ing[i].localPath));
                 }
-                else if (m_task_ing[i].transType == (ETransType)ETransType.c2f)
+                else if (m_task_ing[i].transType == (ETransType)ETransType.Download)
                 {
                     strUpOrDown = "下载";
                     strFileSize = "-";
                 }
-                else if(m_task_ing[i].transType == (ETransType)ETransType.fd)
+                else if(m_task_ing[i].transType == (ETransType)ETransType.Delete)
                 {
                     strUpOrDown = "删除";
                     strFileSize = "-";
@@ -1259,11 +1259,11 @@ namespace OBROVIK.Yun.UI
             }
             for (int i = 0; i < listViewObject.Items.Count; i++)
             {
-                if (m_task_ing[i].status == ETransStatus.doing || m_task_ing[i].status == ETransStatus.pausing)
+                if (m_task_ing[i].status == ETransStatus.eTransing || m_task_ing[i].status == ETransStatus.ePausing)
                 {
                     listViewObject.Items[i].SubItems[m_iSpeed].Text = "暂停中~";
                 }
-                else if (m_task_ing[i].status == ETransStatus.skip)
+                else if (m_task_ing[i].status == ETransStatus.eSucc)
                 {
                     listViewObject.Items[i].SubItems[m_iSpeed].Text = "已完成";
                     SetListviewData(i, m_iProcess, "100");
@@ -1291,7 +1291,7 @@ namespace OBROVIK.Yun.UI
                 int j = 0;
                 for (int i = 0; i < listViewObject.Items.Count; i++)
                 {
-                    if (m_task_ing[i].status == ETransStatus.doing)
+                    if (m_task_ing[i].status == ETransStatus.eTransing)
                     {
                         listViewObject.Items[i].SubItems[m_iSpeed].Text = strText;
                     }
@@ -1376,8 +1376,8 @@ namespace OBROVIK.Yun.UI
         {
             // The speed column is cleared only when resuming from paused or stopped. m_bInited is
             // reset so SetItemsSpeedText runs one time.
-            if (GlobalOSS.m_TransStatus == GlobalOSS.TransStatus.paused 
-                || GlobalOSS.m_TransStatus == GlobalOSS.TransStatus.stoped)
+            if (GlobalOSS.m_TransStatus == GlobalOSS.TransStatus.bPaused 
+                || GlobalOSS.m_TransStatus == GlobalOSS.TransStatus.bStoped)
             {
                 m_bInited = false;
                 SetItemsSpeedText("", false, 0);
@@ -1388,7 +1388,7 @@ namespace OBROVIK.Yun.UI
             GlobalOSS.m_ini.SetSysAutoRun("1");
   
 
-            GlobalOSS.m_TransStatus = GlobalOSS.TransStatus.transing;
+            GlobalOSS.m_TransStatus = GlobalOSS.TransStatus.bTransing;
             m_bChangedList = true;
         }
 
@@ -1397,13 +1397,13 @@ namespace OBROVIK.Yun.UI
 
             // Confirmation is asked only when rows exist and the state is finish. Every other
             // state pauses straight away.
-            if (listViewObject.Items.Count != 0 && GlobalOSS.m_TransStatus==GlobalOSS.TransStatus.finish)
+            if (listViewObject.Items.Count != 0 && GlobalOSS.m_TransStatus==GlobalOSS.TransStatus.bSucc)
             {
                 DialogResult dr = MessageBoxEx.Show(this, "当前有正在传输的任务，确定要停止传输吗？",
                     "云存储助手", MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
                 if (dr == DialogResult.OK)
                 {
-                    GlobalOSS.m_TransStatus = GlobalOSS.TransStatus.pausing;
+                    GlobalOSS.m_TransStatus = GlobalOSS.TransStatus.bPausing;
                     _mainForm.Invoke(new ActionNull(() =>
                     {
                         _mainForm.labelSpeed.Text = "传输速度：(↑0KB/s,↓0KB/s)";
@@ -1425,7 +1425,7 @@ namespace OBROVIK.Yun.UI
             }
             else
             {
-                GlobalOSS.m_TransStatus = GlobalOSS.TransStatus.pausing;
+                GlobalOSS.m_TransStatus = GlobalOSS.TransStatus.bPausing;
                 m_bInited = false;
                 SetItemsSpeedPause();
                 m_bInited = true;
@@ -1443,9 +1443,9 @@ namespace OBROVIK.Yun.UI
                     "云存储助手", MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
                 if (dr == DialogResult.OK)
                 {
-                    if (GlobalOSS.m_TransStatus == GlobalOSS.TransStatus.transing)
+                    if (GlobalOSS.m_TransStatus == GlobalOSS.TransStatus.bTransing)
                     {
-                        GlobalOSS.m_TransStatus = GlobalOSS.TransStatus.stoping;
+                        GlobalOSS.m_TransStatus = GlobalOSS.TransStatus.bStoping;
 
                         try
                         {
@@ -1456,7 +1456,7 @@ namespace OBROVIK.Yun.UI
                             {
                                 Thread.Sleep(20);
                                 Application.DoEvents();
-                                if (GlobalOSS.m_TransStatus == GlobalOSS.TransStatus.stoped)
+                                if (GlobalOSS.m_TransStatus == GlobalOSS.TransStatus.bStoped)
                                 {
                                     break;
                                 }
@@ -1467,7 +1467,7 @@ namespace OBROVIK.Yun.UI
                             return;
                         }
                     }
-                    GlobalOSS.m_TransStatus = GlobalOSS.TransStatus.stoped;
+                    GlobalOSS.m_TransStatus = GlobalOSS.TransStatus.bStoped;
                     listViewObject.Items.Clear();
                     ObrovikFileCache.ClearTransIngList();
                     _mainForm.SetNotifyStatus(0);
@@ -1490,17 +1490,17 @@ namespace OBROVIK.Yun.UI
         {
             if (this.listViewObject.Items.Count != 0)
             {
-                if (GlobalOSS.m_TransStatus != GlobalOSS.TransStatus.paused && GlobalOSS.m_TransStatus != GlobalOSS.TransStatus.stoped)
+                if (GlobalOSS.m_TransStatus != GlobalOSS.TransStatus.bPaused && GlobalOSS.m_TransStatus != GlobalOSS.TransStatus.bStoped)
                 {
                     try
                     {
-                        GlobalOSS.m_TransStatus = GlobalOSS.TransStatus.stoping;
+                        GlobalOSS.m_TransStatus = GlobalOSS.TransStatus.bStoping;
                         // This waits up to 200 × 100 ms = 20 s for the timer to report stoped.
                         for (int i = 0; i < 200; i++)
                         {
                             Thread.Sleep(100);
                             Application.DoEvents();
-                            if (GlobalOSS.m_TransStatus == GlobalOSS.TransStatus.stoped)
+                            if (GlobalOSS.m_TransStatus == GlobalOSS.TransStatus.bStoped)
                             {
                                 break;
                             }
@@ -1512,7 +1512,7 @@ namespace OBROVIK.Yun.UI
                 }
                 // The state returns to transing rather than stoped, so the timer picks up whatever
                 // is queued next.
-                GlobalOSS.m_TransStatus = GlobalOSS.TransStatus.transing;
+                GlobalOSS.m_TransStatus = GlobalOSS.TransStatus.bTransing;
                 ObrovikFileCache.ClearTransWaitList();
                 ObrovikFileCache.ClearTransIngList();
                 this.listViewObject.Items.Clear();
@@ -1522,7 +1522,7 @@ namespace OBROVIK.Yun.UI
             }
             else
             {
-                GlobalOSS.m_TransStatus = GlobalOSS.TransStatus.transing;
+                GlobalOSS.m_TransStatus = GlobalOSS.TransStatus.bTransing;
             }
             _formTransList.buttonTransing.Text = "传输中(" + m_task_ing.Count.ToString() + ")";
         }
@@ -1625,7 +1625,7 @@ namespace OBROVIK.Yun.UI
                         bucketName = GlobalOSS.CurrBucket,
                         localPath = strPathA,
                         remotePath = strPathB,
-                        transType = ETransType.f2c
+                        transType = ETransType.Upload
                     });
                 }
 
@@ -1652,8 +1652,8 @@ namespace OBROVIK.Yun.UI
         {
             // Removing or opening a task is allowed only while the queue is paused or stopped,
             // when workers are not changing rows.
-            if (GlobalOSS.m_TransStatus == GlobalOSS.TransStatus.paused
-                || GlobalOSS.m_TransStatus == GlobalOSS.TransStatus.stoped)
+            if (GlobalOSS.m_TransStatus == GlobalOSS.TransStatus.bPaused
+                || GlobalOSS.m_TransStatus == GlobalOSS.TransStatus.bStoped)
             {
                 删除该条传输任务ToolStripMenuItem.Enabled = true;
                 打开该文件所在路径ToolStripMenuItem.Enabled = true;
@@ -1762,15 +1762,15 @@ namespace OBROVIK.Yun.UI
                                 l.dstPath = m_task_ing[i].remotePath;
 
 
-                                if (m_task_ing[i].transType == (ETransType)ETransType.f2c)
+                                if (m_task_ing[i].transType == (ETransType)ETransType.Upload)
                                 {
                                     l.upOrdown = "上传";
                                 }
-                                else if (m_task_ing[i].transType == (ETransType)ETransType.c2f)
+                                else if (m_task_ing[i].transType == (ETransType)ETransType.Download)
                                 {
                                     l.upOrdown = "下载";
                                 }
-                                else if (m_task_ing[i].transType == (ETransType)ETransType.fd)
+                                else if (m_task_ing[i].transType == (ETransType)ETransType.Delete)
                                 {
                                     l.upOrdown = "删除";
                                 }
@@ -1830,7 +1830,7 @@ namespace OBROVIK.Yun.UI
             {
                 // Delete is handled only while paused or stopped. Otherwise false is returned and
                 // the key is left alone.
-                if (GlobalOSS.m_TransStatus == GlobalOSS.TransStatus.paused || GlobalOSS.m_TransStatus == GlobalOSS.TransStatus.stoped)
+                if (GlobalOSS.m_TransStatus == GlobalOSS.TransStatus.bPaused || GlobalOSS.m_TransStatus == GlobalOSS.TransStatus.bStoped)
                 {
                     DeleteSelectedObjects();
                     return true;

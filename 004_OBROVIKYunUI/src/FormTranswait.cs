@@ -370,19 +370,19 @@ namespace OBROVIK.Yun.UI
                 ListViewItem lvi = new ListViewItem( FileName, this.imageListTrans.Images.Count - 1 );
                 lvi.SubItems[0].Text = FileName;
                 lvi.SubItems.Add(m_task_wait[Index].bucketName);
-                if ( m_task_wait[Index].transType == ETransType.upload )
+                if ( m_task_wait[Index].transType == ETransType.Upload )
                 {
                     UpOrDown = "上传";
                     // For uploads, the size is read from the local file each time the list is
                     // shown. Downloads and deletions show "-".
                     FileSize = ObrovikApi.ConvertBytesToKbEx(ObrovikFile.GetFileLengh(m_task_wait[Index].localPath));
                 }
-                else if ( m_task_wait[Index].transType == ETransType.download )
+                else if ( m_task_wait[Index].transType == ETransType.Download )
                 {
                     UpOrDown = "下载";
                     FileSize = "-";
                 }
-                else if (m_task_wait[Index].transType == ETransType.delete )
+                else if (m_task_wait[Index].transType == ETransType.Delete )
                 {
                     UpOrDown = "删除";
                     FileSize = "-";
@@ -539,11 +539,11 @@ namespace OBROVIK.Yun.UI
         {
             // No change is made while a transfer is running. Otherwise only the status and the
             // auto-run setting are changed here.
-            if ( GlobalOSS.m_TransStatus == GlobalOSS.TransStatus.trans_doing )
+            if ( GlobalOSS.m_TransStatus == GlobalOSS.TransStatus.bTransing )
             {
                 return;
             }
-            GlobalOSS.m_TransStatus = GlobalOSS.TransStatus.trans_init;
+            GlobalOSS.m_TransStatus = GlobalOSS.TransStatus.bTransing;
             GlobalOSS.m_ini.SetSysAutoRun("1");         // 同时设置成自动传输，以便在后台有效
         }
 
