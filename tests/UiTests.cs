@@ -72,5 +72,35 @@ namespace OBROVIK.Yun.UI.Tests
                 Assert.True(Oss.Sdk().IsObjectExist("bkt", "made/"));
             });
         }
+    
+        [Fact]
+        public void QueuedFolderUploadDownloadAndDeleteRunThroughTheTransferList()
+        {
+            Ui.Run(() =>
+            {
+                FormMain main = Main();
+                string local = Path.Combine(s_root, "up");
+                Oss.LocalFile(local, "a.txt", 100);
+                Oss.LocalFile(Path.Combine(local, "s"), "b.txt", 200);
+                ObrovikFileCache.AddWaitTransList(new CTransInfo { bucketName = "bkt", localPath = local + "/", remotePath = "up/", transType = ETransType.Upload });
+                Ui.Call(main.m_FormTransList.m_FormTransing, "开始传输ToolStripMenuItem_Click");
+                AliyunOSS sdk = Oss.Sdk();
+                Assert.True(Ui.Until(() => sdk.IsObjectExist("bkt", "up/a.txt") && sdk.IsObjectExist("bkt", "up/s/b.txt")));
+
+                string down = Path.Combine(s_root, "down");
+                ObrovikFileCache.AddWaitTransList(new CTransInfo { bucketName = "bkt", localPath = down + "/up/", remotePath = "up/", transType = ETransType.Download });
+                Assert.True(Ui.Until(() => File.Exists(Path.Combine(down, "up", "s", "b.txt"))));
+                Assert.True(Ui.Until(() => new FileInfo(Path.Combine(down, "up", "s", "b.txt")).Length == 200));
+
+                ObrovikFileCache.AddWaitTransList(new CTransInfo { bucketName = "bkt", remotePath = "up/", transType = ETransType.Delete });
+                Assert.True(Ui.Until(() => !sdk.IsObjectExist("bkt", "up/a.txt")));
+                Assert.True(Ui.Until(() => !ObrovikFileCache.CheckNeedTransTask()));
+
+                List<string> log = new List<string>();
+                ObrovikFile.GetFileDataToList(ref log, ObrovikApi.GetCurrWorkingDir() + "log\\oss\\oss_" + ObrovikApi.GetCurrDate() + ".log");
+                Assert.Contains(log, line => line.Contains("\t上传\t") && line.Contains("up/s/b.txt\t") && line.Contains("\t成功\t"));
+                Assert.Contains(log, line => line.Contains("\t删除\t") && line.Contains("\t成功\t"));
+            });
+        }
     }
 }
