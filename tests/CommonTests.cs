@@ -80,7 +80,7 @@ namespace OBROVIK.Yun.UI.Tests
             Assert.Equal(1, ObrovikFile.GetFileDataToList(ref lines, strFile));
             string[] items = lines[0].Split('\t');
             Assert.Equal(new[] { "bk", "上传", "/tmp/a.txt", "a.txt", "2 KB" }, new[] { items[1], items[2], items[3], items[4], items[5] });
-            Assert.Equal("成功", items[7]);
+            Assert.Equal("成功", items[6]);
         }
 
         [Fact]

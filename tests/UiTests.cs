@@ -102,5 +102,35 @@ namespace OBROVIK.Yun.UI.Tests
                 Assert.Contains(log, line => line.Contains("\t删除\t") && line.Contains("\t成功\t"));
             });
         }
+    
+        [Fact]
+        public void FolderTaskRollsOverIntoPartFiles()
+        {
+            Ui.Run(() =>
+            {
+                FormMain main = Main();
+                string local = Path.Combine(s_root, "many");
+                for (int i = 0; i < 5; i++)
+                {
+                    Oss.LocalFile(local, "f" + i + ".txt", 10);
+                }
+                GlobalOSS.m_TransStatus = GlobalOSS.TransStatus.bPaused;
+                ObrovikFileCache.m_iMaxListPerFile = 3;
+                try
+                {
+                    ObrovikFileCache.AddWaitTransList(new CTransInfo { bucketName = "bkt", localPath = local + "/", remotePath = "many/", transType = ETransType.Upload });
+                    Assert.True(Ui.Until(() => !ObrovikFileCache.CheckTransWaitExist() && ObrovikFileCache.GetTransIngFileCount() == 2));
+                    List<CTransInfo> part = new List<CTransInfo>();
+                    Assert.Equal(2, ObrovikFileCache.GetTransIngList(ref part, true));
+                    Assert.All(part, t => Assert.Matches("^many/f[0-4].txt$", t.remotePath));
+                }
+                finally
+                {
+                    ObrovikFileCache.m_iMaxListPerFile = 1000;
+                    main.m_FormTransList.m_FormTransing.DeleteTranslist();
+                }
+                Assert.False(ObrovikFileCache.CheckNeedTransTask());
+            });
+        }
     }
 }

@@ -53,7 +53,7 @@ namespace OBROVIK.Common
                 log.bucketName, log.upOrdown,
                 log.srcPath, log.dstPath,
                 ObrovikApi.ConvertBytesToKbEx(log.iSize),
-                log.usedTime, log.succOrfail,
+                log.succOrfail, log.usedTime,
                 log.note);
 
                 szLogPath = szLogPath + "\\" + log.diskType + "_" + 

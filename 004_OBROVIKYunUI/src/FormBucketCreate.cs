@@ -158,6 +158,7 @@ namespace OBROVIK.Yun.UI
             // 
             // FormBucketCreate
             // 
+            this.AcceptButton = this.buttonOK;
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(354, 166);
