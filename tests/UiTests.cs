@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using OBROVIK.Common;
 using OBROVIK.Yun.Aliyun;
 using OBROVIK.Yun.Interfaces;
+using Microsoft.Win32;
 using Xunit;
 
 namespace OBROVIK.Yun.UI.Tests
@@ -130,6 +131,68 @@ namespace OBROVIK.Yun.UI.Tests
                     main.m_FormTransList.m_FormTransing.DeleteTranslist();
                 }
                 Assert.False(ObrovikFileCache.CheckNeedTransTask());
+            });
+        }
+    
+        [Fact]
+        public void SavedSettingsRegisterAutorunAndVirtualDisk()
+        {
+            Ui.Run(() =>
+            {
+                FormMain main = Main();
+                const string run = @"Software\Microsoft\Windows\CurrentVersion\Run";
+                const string nameSpace = @"Software\Microsoft\Windows\CurrentVersion\Explorer\MyComputer\NameSpace";
+                foreach (bool on in new[] { true, false })
+                {
+                    FormSysSet form = new FormSysSet(main);
+                    form.Show();
+                    Assert.True(Ui.Until(() => Ui.Get<TextBox>(form, "textBoxAccessKeyId").Text.Length != 0));
+                    Ui.Get<CheckBox>(form, "checkBoxAutoRun").Checked = on;
+                    Ui.Get<CheckBox>(form, "checkBoShowDisk2").Checked = on;
+                    Ui.Get<TextBox>(form, "textBoxMaxThread").Text = on ? "8" : "25";
+                    Ui.Call(form, "buttonSave_Click");
+                    Assert.Equal(on ? "1" : "0", GlobalOSS.m_ini.GetSysAutoRun());
+                    Assert.Equal(on ? "8" : "5", GlobalOSS.m_ini.GetSysMaxThread());
+                    using (RegistryKey key = Registry.CurrentUser.OpenSubKey(run))
+                    {
+                        Assert.Equal(on ? "\"" + ObrovikApi.GetCurrWorkingDir() + "OBROVIK.Yun.UI.exe\" -auto" : null, key.GetValue("hwsoss"));
+                    }
+                    using (RegistryKey key = Registry.CurrentUser.CreateSubKey(nameSpace))
+                    {
+                        Assert.Equal(on ? 1 : 0, key.SubKeyCount);
+                    }
+                }
+            });
+        }
+
+        [Fact]
+        public void StartWithoutSavedKeysStopsWhenLoginIsClosed()
+        {
+            Ui.Run(() =>
+            {
+                Main();
+                GlobalOSS.m_ini.SetSysAccessKeySecret("");
+                GlobalOSS.m_TempAccessKeySecret = "";
+                FormMain.m_bLoginSucc = false;
+                FormFileList listBefore = FormMain.m_FormFileList;
+                bool bLoginShown = false;
+                Ui.Dialog = form =>
+                {
+                    bLoginShown = form is FormOSSLogin;
+                    form.Close();
+                };
+                try
+                {
+                    typeof(FormMain).Assembly.GetType("OBROVIK.Yun.UI.Program")
+                        .GetMethod("Main", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)
+                        .Invoke(null, new object[] { new string[0] });
+                    Assert.True(bLoginShown);
+                    Assert.Same(listBefore, FormMain.m_FormFileList);
+                }
+                finally
+                {
+                    GlobalOSS.m_ini.SetSysAccessKeySecret(Oss.Secret);
+                }
             });
         }
     }
