@@ -59,6 +59,8 @@ namespace OBROVIK.Yun.Aliyun
                 {
                     m_bInnerServer = false;
                 }
+                m_bRecordSuccLog = m_ini.GetSysRecordSuccLog() != "0";
+                m_bRecordFailLog = m_ini.GetSysRecordFailLog() != "0";
 
 
                 // Recording the file time here is what stops the getters from reloading until the

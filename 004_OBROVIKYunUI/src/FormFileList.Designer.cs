@@ -53,6 +53,9 @@ namespace OBROVIK.Yun.UI
             this.统计大小ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItem4 = new System.Windows.Forms.ToolStripSeparator();
             this.查看详情ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripMenuItem7 = new System.Windows.Forms.ToolStripSeparator();
+            this.关于我们ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.打开软件目录ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.imageListObject = new System.Windows.Forms.ImageList(this.components);
             this.timerBucket = new System.Windows.Forms.Timer(this.components);
             this.timerObject = new System.Windows.Forms.Timer(this.components);
@@ -315,7 +318,10 @@ namespace OBROVIK.Yun.UI
             this.刷新列表ToolStripMenuItem,
             this.统计大小ToolStripMenuItem,
             this.toolStripMenuItem4,
-            this.查看详情ToolStripMenuItem});
+            this.查看详情ToolStripMenuItem,
+            this.toolStripMenuItem7,
+            this.关于我们ToolStripMenuItem,
+            this.打开软件目录ToolStripMenuItem});
             this.contextMenuStripObject.Name = "contextMenuStripObject";
             this.contextMenuStripObject.Size = new System.Drawing.Size(161, 264);
             this.contextMenuStripObject.Opening += new System.ComponentModel.CancelEventHandler(this.contextMenuStripObject_Opening);
@@ -427,6 +433,25 @@ namespace OBROVIK.Yun.UI
             this.查看详情ToolStripMenuItem.Size = new System.Drawing.Size(160, 22);
             this.查看详情ToolStripMenuItem.Text = "获取文件URL地址";
             this.查看详情ToolStripMenuItem.Click += new System.EventHandler(this.查看详情ToolStripMenuItem_Click);
+            // 
+            // toolStripMenuItem7
+            // 
+            this.toolStripMenuItem7.Name = "toolStripMenuItem7";
+            this.toolStripMenuItem7.Size = new System.Drawing.Size(157, 6);
+            // 
+            // 关于我们ToolStripMenuItem
+            // 
+            this.关于我们ToolStripMenuItem.Name = "关于我们ToolStripMenuItem";
+            this.关于我们ToolStripMenuItem.Size = new System.Drawing.Size(160, 22);
+            this.关于我们ToolStripMenuItem.Text = "关于我们";
+            this.关于我们ToolStripMenuItem.Click += new System.EventHandler(this.关于我们ToolStripMenuItem_Click);
+            // 
+            // 打开软件目录ToolStripMenuItem
+            // 
+            this.打开软件目录ToolStripMenuItem.Name = "打开软件目录ToolStripMenuItem";
+            this.打开软件目录ToolStripMenuItem.Size = new System.Drawing.Size(160, 22);
+            this.打开软件目录ToolStripMenuItem.Text = "打开软件目录";
+            this.打开软件目录ToolStripMenuItem.Click += new System.EventHandler(this.打开软件目录ToolStripMenuItem_Click);
             // 
             // imageListObject
             // 
@@ -878,6 +903,9 @@ namespace OBROVIK.Yun.UI
         private System.Windows.Forms.Button buttonBackward;
         private System.Windows.Forms.ToolStripSeparator toolStripMenuItem5;
         private System.Windows.Forms.ToolStripMenuItem 属性ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripSeparator toolStripMenuItem7;
+        private System.Windows.Forms.ToolStripMenuItem 关于我们ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem 打开软件目录ToolStripMenuItem;
         private System.Windows.Forms.Label labelSearchResult;
         private OBROVIK.Common.ButtonEx buttonCreateBucket;
         private System.Windows.Forms.ContextMenuStrip contextMenuStripUpload;

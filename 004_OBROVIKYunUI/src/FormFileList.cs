@@ -512,7 +512,16 @@ namespace OBROVIK.Yun.UI
             // The timer turns itself off before the slow work, so each enable gives one load and a
             // long load is not re-entered by the next tick.
             this.timerBucket.Enabled = false;
-            this.MakeBuckets();
+            this.ReloadBuckets(false);
+        }
+
+        /// <summary>
+        /// Fills the bucket list, then lists the bucket it opens. bReload rebuilds the SDK first,
+        /// as after a new login or a deleted bucket.
+        /// </summary>
+        public void ReloadBuckets(bool bReload)
+        {
+            this.MakeBuckets(bReload);
             System.Windows.Forms.Application.DoEvents();
 
             // With m_InitResult true, an empty listing shows the "no directories or files" text.
@@ -912,11 +921,11 @@ namespace OBROVIK.Yun.UI
             {
                 // GetFullPath resolves "." and ".." so the comparison sees the final location.
                 string root = System.IO.Path.GetFullPath(baseDir);
-                // The trailing backslash keeps a sibling such as "D:\down2\x" from matching the
+                // The trailing separator keeps a sibling such as "D:\down2\x" from matching the
                 // root "D:\down".
-                if (!root.EndsWith("\\"))
+                if (!root.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString()))
                 {
-                    root += "\\";
+                    root += System.IO.Path.DirectorySeparatorChar;
                 }
                 string full = System.IO.Path.GetFullPath(localPath);
                 // Windows paths compare without regard to case.
@@ -975,7 +984,7 @@ namespace OBROVIK.Yun.UI
 
             //增加剪贴板判断
             System.Collections.Specialized.StringCollection files = Clipboard.GetFileDropList();
-            if (files.Count == 0)
+            if (files == null || files.Count == 0)
             {
                 粘贴文件ToolStripMenuItem.Enabled = false;
             }
@@ -1503,7 +1512,7 @@ namespace OBROVIK.Yun.UI
         {
             //上传到服务器
             System.Collections.Specialized.StringCollection files = Clipboard.GetFileDropList();
-            if (files.Count == 0)
+            if (files == null || files.Count == 0)
             {
                 MessageBoxEx.Show(this, "发生错误：请先在资源管理器中复制文件，再粘贴上传到云端。", "jalranix", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
@@ -1929,9 +1938,15 @@ namespace OBROVIK.Yun.UI
             {
                 //显示Bucket列表
                 GlobalOSS.CurrBucket = "";
+                // A deleted bucket is no longer the one to open, so the first bucket is.
+                if (GlobalOSS.m_ini.GetSysLastBucket() == GlobalOSS.EditBucketName)
+                {
+                    GlobalOSS.m_ini.SetSysLastBucket("");
+                    GlobalOSS.CurrPath = "";
+                }
                 // CurrBucket was just cleared; MakeBuckets sets it again from the saved last
                 // bucket.
-                this.MakeBuckets(true);
+                this.ReloadBuckets(true);
             }
 
         }

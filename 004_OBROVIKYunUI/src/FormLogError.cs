@@ -133,7 +133,7 @@ namespace OBROVIK.Yun.UI
                     }
                     else if (text == "下载")
                     {
-                        string file = this.listViewLog.FocusedItem.SubItems[this.m_iDstFile].Text;
+                        string file = this.listViewLog.FocusedItem.SubItems[this.m_iSrcFile].Text;
                         ObrovikFile.ApiOpenExplorer(file);
                     }
                 }
@@ -154,7 +154,7 @@ namespace OBROVIK.Yun.UI
                     }
                     else if (text == "下载")
                     {
-                        string str3 = this.listViewLog.FocusedItem.SubItems[this.m_iDstFile].Text;
+                        string str3 = this.listViewLog.FocusedItem.SubItems[this.m_iSrcFile].Text;
                         ObrovikFile.ApiOpenTxtFile(str3);
                     }
                 }

@@ -256,7 +256,7 @@ namespace OBROVIK.Yun.UI
                 }
                 else if (strUpOrDown == "下载")
                 {
-                    string strDstFile = listViewLog.FocusedItem.SubItems[m_iDstFile].Text;
+                    string strDstFile = listViewLog.FocusedItem.SubItems[m_iSrcFile].Text;
                     ObrovikFile.ApiOpenTxtFile(strDstFile);
                 }
             }

@@ -301,7 +301,7 @@ namespace OBROVIK.Yun.UI
         /// </summary>
         private void buttonMyOSS_Click(object sender, EventArgs e)
         {
-            FormBucketList form = new FormBucketList();
+            FormOSSInfo form = new FormOSSInfo();
             form.ShowInTaskbar = false;
             form.ShowDialog();
         }
@@ -459,10 +459,10 @@ namespace OBROVIK.Yun.UI
         //窗体关闭
         private void FormMain_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // The warning about running transfers appears only in the Start or Doing state and
+            // The warning about running transfers appears only in the transferring state and
             // only when the transferring list has items. Every other case gets the plain exit
             // confirmation.
-            if (GlobalOSS.m_TransStatus == GlobalOSS.TransStatus.bTransing || GlobalOSS.m_TransStatus == GlobalOSS.TransStatus.bTransing)
+            if (GlobalOSS.m_TransStatus == GlobalOSS.TransStatus.bTransing)
             {
                 if (m_FormTransList.m_FormTransing.listViewObject.Items.Count != 0)
                 {
@@ -839,15 +839,21 @@ namespace OBROVIK.Yun.UI
             {
 
                 // Logout empties the transfer list and clears the secret both in memory and in
-                // config.ini. The access key id is kept.
+                // config.ini, and forgets the last bucket. The access key id is kept.
                 m_FormTransList.m_FormTransing.DeleteTranslist();
                 Hide();
                 GlobalOSS.m_TempAccessKeySecret = "";
                 m_ini.SetSysAccessKeySecret("");
+                m_ini.SetSysLastBucket("");
+                GlobalOSS.CurrPath = "";
 
-                // The main window stays hidden while the modal login dialog is open.
+                // The main window stays hidden while the modal login dialog is open. After a
+                // login the file list loads again with the new keys.
                 FormOSSLogin form = new FormOSSLogin();
-                form.ShowDialog();
+                if (form.ShowDialog() == DialogResult.OK)
+                {
+                    m_FormFileList.ReloadBuckets(true);
+                }
             }
             
         }

@@ -347,8 +347,8 @@ namespace OBROVIK.Yun.UI
             
 
             MessageBoxEx.Show(this, "保存完毕！", "星盾", MessageBoxButtons.OK, MessageBoxIcon.Information);
-            // Releases the form once everything is saved.
-            this.Dispose();
+            // Closes the form once everything is saved.
+            this.Close();
         }
 
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)

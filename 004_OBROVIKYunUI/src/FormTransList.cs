@@ -101,7 +101,7 @@ namespace OBROVIK.Yun.UI
             {
                 if (keyData == Keys.Return)
                 {
-                    SearchLog();
+                    buttonRefresh_Click(this, EventArgs.Empty);
                     return true;
                 }
             }           

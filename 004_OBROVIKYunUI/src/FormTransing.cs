@@ -532,11 +532,11 @@ namespace OBROVIK.Yun.UI
 
                             }
                             // The remote path is ti.remotePath plus the part of the file path
-                            // after ti.localPath, with backslashes turned into slashes and one
-                            // pass of "//" to "/". Example: localPath "D:\a\", file "D:\a\b\c.txt"
-                            // and remotePath "x/" give "x//b\c.txt", then "x//b/c.txt", then
-                            // "x/b/c.txt".
-                            snkPath = ti.remotePath + "/" + lsAll[j].Substring(ti.localPath.Length, lsAll[j].Length - ti.localPath.Length);
+                            // after ti.localPath (less its leading separators), with backslashes
+                            // turned into slashes and one pass of "//" to "/". Example: localPath
+                            // "D:\a\", file "D:\a\b\c.txt" and remotePath "x/" give "x//b\c.txt",
+                            // then "x//b/c.txt", then "x/b/c.txt".
+                            snkPath = ti.remotePath + "/" + lsAll[j].Substring(ti.localPath.Length, lsAll[j].Length - ti.localPath.Length).TrimStart('\\', '/');
                             snkPath = snkPath.Replace("\\", "/");
                             snkPath = snkPath.Replace("//", "/");
 
@@ -1553,7 +1553,7 @@ namespace OBROVIK.Yun.UI
         private void GetClipboardFile()
         {
             StringCollection sFile = System.Windows.Forms.Clipboard.GetFileDropList();
-            if (sFile.Count == 0)
+            if (sFile == null || sFile.Count == 0)
             {
                 MessageBoxEx.Show(this, "发生错误：请先在资源管理器中复制文件，再粘贴上传到云端。",
                     "云存储助手", MessageBoxButtons.OK, MessageBoxIcon.Error);
