@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using OBROVIK.Common;
 using OBROVIK.Yun.Aliyun;
@@ -80,16 +81,26 @@ namespace OBROVIK.Yun.UI.Tests
             Ui.Run(() =>
             {
                 FormMain main = Main();
+                FormFileList files = FormMain.m_FormFileList;
+                Assert.True(Ui.Until(() => GlobalOSS.CurrBucket == "bkt" && files.listViewObject.Items.Count != 0));
                 string local = Path.Combine(s_root, "up");
                 Oss.LocalFile(local, "a.txt", 100);
                 Oss.LocalFile(Path.Combine(local, "s"), "b.txt", 200);
-                ObrovikFileCache.AddWaitTransList(new CTransInfo { bucketName = "bkt", localPath = local + "/", remotePath = "up/", transType = ETransType.Upload });
+                // A folder dropped on the list is queued as 上传目录 queues it, with a trailing '\'.
+                DataObject drop = new DataObject(DataFormats.FileDrop, new[] { local });
+                typeof(FormFileList).GetMethod("listViewObject_DragDrop", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(files, new object[] { files.listViewObject, new DragEventArgs(drop, 0, 0, 0, DragDropEffects.All, DragDropEffects.Link) });
                 Ui.Call(main.m_FormTransList.m_FormTransing, "开始传输ToolStripMenuItem_Click");
                 AliyunOSS sdk = Oss.Sdk();
                 Assert.True(Ui.Until(() => sdk.IsObjectExist("bkt", "up/a.txt") && sdk.IsObjectExist("bkt", "up/s/b.txt")));
 
                 string down = Path.Combine(s_root, "down");
-                ObrovikFileCache.AddWaitTransList(new CTransInfo { bucketName = "bkt", localPath = down + "/up/", remotePath = "up/", transType = ETransType.Download });
+                GlobalOSS.m_ini.SetSysDownPath(down);
+                Ui.Call(files, "刷新列表ToolStripMenuItem_Click");
+                Assert.True(Ui.Until(() => files.listViewObject.Items.Cast<ListViewItem>().Any(i => i.Text == "up")));
+                files.listViewObject.Items.Cast<ListViewItem>().First(i => i.Text == "up").Selected = true;
+                Ui.Answer = DialogResult.Yes;
+                Ui.Call(files, "buttonDownload_Click");
                 Assert.True(Ui.Until(() => File.Exists(Path.Combine(down, "up", "s", "b.txt"))));
                 Assert.True(Ui.Until(() => new FileInfo(Path.Combine(down, "up", "s", "b.txt")).Length == 200));
 
@@ -104,6 +115,43 @@ namespace OBROVIK.Yun.UI.Tests
             });
         }
     
+        [Fact]
+        public void LoginWithAnotherAccountAfterLogoutListsItsFirstBucket()
+        {
+            Ui.Run(() =>
+            {
+                FormMain main = Main();
+                FormFileList files = FormMain.m_FormFileList;
+                Assert.True(Ui.Until(() => GlobalOSS.CurrBucket == "bkt" && files.listViewObject.Items.Count != 0));
+                File.AppendAllText(Path.Combine(s_root, "accounts.txt"), "other other-secret-0123456789\n");
+                AliyunOSS other = new AliyunOSS(new CYunAuthCfg { YunType = "oss", AccessKeyId = "other", AccessKeySecret = "other-secret-0123456789", Endpoint = "oss-cn-hangzhou.aliyuncs.com" });
+                Assert.Equal("", other.CreateBucket("abkt"));
+                other.UploadObject("abkt", "o.txt", Oss.LocalFile(s_root, "o.txt", 10));
+                Ui.Answer = DialogResult.Yes;
+                Ui.Dialog = form =>
+                {
+                    Ui.Get<TextBox>(form, "textBoxAccessKeyId").Text = "other";
+                    Ui.Get<TextBox>(form, "textBoxAccessKeySecret").Text = "other-secret-0123456789";
+                    Ui.Call(form, "buttonLogin_Click");
+                };
+                try
+                {
+                    Ui.Call(main, "buttonLogout_Click");
+                    Assert.Equal("other", GlobalOSS.m_ini.GetSysAccessKeyId());
+                    Assert.Equal("abkt", Names(Ui.Get<ListView>(files, "listViewBucket"))[0]);
+                    Assert.Equal("abkt", GlobalOSS.CurrBucket);
+                    Assert.Equal(new[] { "o.txt" }, Names(files.listViewObject));
+                }
+                finally
+                {
+                    GlobalOSS.m_ini.SetSysAccessKeyId(Oss.Id);
+                    GlobalOSS.m_ini.SetSysAccessKeySecret(Oss.Secret);
+                    GlobalOSS.m_ini.SetSysLastBucket("bkt");
+                    files.ReloadBuckets(true);
+                }
+            });
+        }
+
         [Fact]
         public void FolderTaskRollsOverIntoPartFiles()
         {
