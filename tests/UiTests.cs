@@ -116,6 +116,42 @@ namespace OBROVIK.Yun.UI.Tests
         }
     
         [Fact]
+        public void MenuDeleteOfAWholeBucketSearchRowRemovesThatKeyOnly()
+        {
+            Ui.Run(() =>
+            {
+                FormMain main = Main();
+                FormFileList files = FormMain.m_FormFileList;
+                Assert.True(Ui.Until(() => GlobalOSS.CurrBucket == "bkt" && files.listViewObject.Items.Count != 0));
+                AliyunOSS sdk = Oss.Sdk();
+                sdk.UploadObject("bkt", "photos/trip/beach.jpg", Oss.LocalFile(s_root, "beach.jpg", 30));
+                sdk.UploadObject("bkt", "beach.jpg", Oss.LocalFile(s_root, "beach.jpg", 30));
+                TextBox key = Ui.Get<TextBox>(files, "textBoxKey");
+                try
+                {
+                    Ui.Call(main.m_FormTransList.m_FormTransing, "开始传输ToolStripMenuItem_Click");
+                    key.Text = "*.jpg";
+                    Ui.Call(files, "整个BucketToolStripMenuItem_Click");
+                    foreach (ListViewItem item in files.listViewObject.Items)
+                    {
+                        item.Selected = item.SubItems[5].Text == "photos/trip/beach.jpg";
+                    }
+                    Ui.Answer = DialogResult.Yes;
+                    Ui.Call(files, "删除ToolStripMenuItem_Click");
+                    Assert.True(Ui.Until(() => !sdk.IsObjectExist("bkt", "photos/trip/beach.jpg")));
+                    Assert.True(sdk.IsObjectExist("bkt", "beach.jpg"));
+                }
+                finally
+                {
+                    sdk.DeleteObject("bkt", "beach.jpg");
+                    sdk.DeleteObject("bkt", "photos/trip/beach.jpg");
+                    key.Text = "";
+                    Ui.Call(files, "当前目录ToolStripMenuItem_Click");
+                }
+            });
+        }
+
+        [Fact]
         public void LoginWithAnotherAccountAfterLogoutListsItsFirstBucket()
         {
             Ui.Run(() =>

@@ -521,6 +521,14 @@ namespace OBROVIK.Yun.UI
         /// </summary>
         public void ReloadBuckets(bool bReload)
         {
+            // With no saved bucket (at start, after a new login, after the open bucket was
+            // deleted) the list starts as at start: no search text, folder history restarted.
+            if (GlobalOSS.m_ini.GetSysLastBucket().Length == 0)
+            {
+                m_HistoryPathArray.Clear();
+                m_iHistoryPathIndex = -1;
+                textBoxKey.Text = "";
+            }
             this.MakeBuckets(bReload);
             System.Windows.Forms.Application.DoEvents();
 
@@ -572,12 +580,17 @@ namespace OBROVIK.Yun.UI
             }
             if (string.IsNullOrEmpty(bucketSelect))
             {
-                if (listViewBucket.Items.Count != 0)
+                // The create row is always last, so the first row is a bucket only when there are
+                // two rows or more. With no bucket, none is open.
+                if (listViewBucket.Items.Count > 1)
                 {
                     bucketSelect = listViewBucket.Items[0].Text;
                 }
                 else
                 {
+                    GlobalOSS.CurrBucket = "";
+                    listViewObject.Items.Clear();
+                    panelPath.Controls.Clear();
                     return;
                 }
             }
@@ -983,7 +996,15 @@ namespace OBROVIK.Yun.UI
             }
 
             //增加剪贴板判断
-            System.Collections.Specialized.StringCollection files = Clipboard.GetFileDropList();
+            System.Collections.Specialized.StringCollection files = null;
+            try
+            {
+                files = Clipboard.GetFileDropList();
+            }
+            catch (System.Exception)
+            {
+                // Mono throws on some other programs' clipboard text; that counts as no files.
+            }
             if (files == null || files.Count == 0)
             {
                 粘贴文件ToolStripMenuItem.Enabled = false;
@@ -1219,28 +1240,9 @@ namespace OBROVIK.Yun.UI
                     {
                         string getPath = listViewObject.Items[i].SubItems[m_iFileNameTrue].Text;
 
-                        // DirectoryInfo only supplies the last segment of the real path. For
-                        // folders the trailing '/' is put back below, so the queue gets a folder
-                        // key.
-                        System.IO.DirectoryInfo dinfo = new System.IO.DirectoryInfo(getPath);
-                        string subName = "";
-
-                        if (GlobalOSS.CurrPath.Length == 0)
-                        {
-                            subName = dinfo.Name;
-                        }
-                        else
-                        {
-                            subName = GlobalOSS.CurrPath + "/" + dinfo.Name;
-                        }
-
-                        if (ObrovikApi.GetRightSubstring(getPath, 1) == "/")
-                        {
-                            subName += "/";
-                        }
-                        // Joined like the upload paths: CurrPath "a/" gives "a//x", which
-                        // collapses to "a/x".
-                        subName = subName.Replace("//", "/");
+                        // The real path is relative to the current folder, search rows included,
+                        // and a folder keeps its trailing '/', as in DeleteSelectedObjects.
+                        string subName = GlobalOSS.CurrPath + getPath;
 
                         //工作线程…
                         CTransInfo transinfo = new CTransInfo();
@@ -1511,7 +1513,15 @@ namespace OBROVIK.Yun.UI
         private void 粘贴文件ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             //上传到服务器
-            System.Collections.Specialized.StringCollection files = Clipboard.GetFileDropList();
+            System.Collections.Specialized.StringCollection files = null;
+            try
+            {
+                files = Clipboard.GetFileDropList();
+            }
+            catch (System.Exception)
+            {
+                // Mono throws on some other programs' clipboard text; that counts as no files.
+            }
             if (files == null || files.Count == 0)
             {
                 MessageBoxEx.Show(this, "发生错误：请先在资源管理器中复制文件，再粘贴上传到云端。", "jalranix", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -1944,8 +1954,8 @@ namespace OBROVIK.Yun.UI
                     GlobalOSS.m_ini.SetSysLastBucket("");
                     GlobalOSS.CurrPath = "";
                 }
-                // CurrBucket was just cleared; MakeBuckets sets it again from the saved last
-                // bucket.
+                // CurrBucket was just cleared; ReloadBuckets sets it again from the saved last
+                // bucket, or opens the first one.
                 this.ReloadBuckets(true);
             }
 

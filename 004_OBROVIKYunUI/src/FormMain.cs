@@ -182,6 +182,8 @@ namespace OBROVIK.Yun.UI
             buttonTransList.BackColor = Color.Transparent;
 
             Show();
+            // Mono's font autoscale moves the header controls after the first Resize, so place them again.
+            FormMain_Resize(this, EventArgs.Empty);
  
             string strUpdateAlert = m_ini.GetSysNewVerAlert();
             // The automatic check runs unless the setting is exactly "0", so a missing or empty
@@ -554,9 +556,10 @@ namespace OBROVIK.Yun.UI
 
         private void 退出QToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            // Only the Doing state gets the transfer warning here. This path exits at once,
-            // without the one-second wait used in FormClosing.
-            if (GlobalOSS.m_TransStatus == GlobalOSS.TransStatus.bTransing)
+            // As in FormClosing, the transfer warning comes only in the transferring state with
+            // items in the transferring list. This path exits at once, without the one-second
+            // wait used in FormClosing.
+            if (GlobalOSS.m_TransStatus == GlobalOSS.TransStatus.bTransing && m_FormTransList.m_FormTransing.listViewObject.Items.Count != 0)
             {
                 DialogResult result = MessageBox.Show("有传输任务正在进行中，是否需要结束程序？", "星盾", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                 if (result == DialogResult.Yes)
