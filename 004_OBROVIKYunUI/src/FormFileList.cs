@@ -590,6 +590,7 @@ namespace OBROVIK.Yun.UI
                 {
                     GlobalOSS.CurrBucket = "";
                     listViewObject.Items.Clear();
+                    labelNoFile.Visible = false;
                     panelPath.Controls.Clear();
                     return;
                 }
