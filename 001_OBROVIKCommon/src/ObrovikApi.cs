@@ -29,6 +29,23 @@ namespace OBROVIK.Common
         }
 
         /// <summary>
+        /// 取剪贴板中复制的文件和目录
+        /// </summary>
+        /// <returns>文件列表；没有文件或读取失败时为null或空</returns>
+        public static System.Collections.Specialized.StringCollection GetClipboardFiles()
+        {
+            try
+            {
+                return Clipboard.GetFileDropList();
+            }
+            catch (Exception)
+            {
+                // Mono throws on some other programs' clipboard text; that counts as no files.
+                return null;
+            }
+        }
+
+        /// <summary>
         /// 产生随机字符串
         /// </summary>
         /// <param name="iNum">随机字符串的长度</param>

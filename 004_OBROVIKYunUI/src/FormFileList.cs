@@ -997,15 +997,7 @@ namespace OBROVIK.Yun.UI
             }
 
             //增加剪贴板判断
-            System.Collections.Specialized.StringCollection files = null;
-            try
-            {
-                files = Clipboard.GetFileDropList();
-            }
-            catch (System.Exception)
-            {
-                // Mono throws on some other programs' clipboard text; that counts as no files.
-            }
+            System.Collections.Specialized.StringCollection files = ObrovikApi.GetClipboardFiles();
             if (files == null || files.Count == 0)
             {
                 粘贴文件ToolStripMenuItem.Enabled = false;
@@ -1514,15 +1506,7 @@ namespace OBROVIK.Yun.UI
         private void 粘贴文件ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             //上传到服务器
-            System.Collections.Specialized.StringCollection files = null;
-            try
-            {
-                files = Clipboard.GetFileDropList();
-            }
-            catch (System.Exception)
-            {
-                // Mono throws on some other programs' clipboard text; that counts as no files.
-            }
+            System.Collections.Specialized.StringCollection files = ObrovikApi.GetClipboardFiles();
             if (files == null || files.Count == 0)
             {
                 MessageBoxEx.Show(this, "发生错误：请先在资源管理器中复制文件，再粘贴上传到云端。", "jalranix", MessageBoxButtons.OK, MessageBoxIcon.Error);

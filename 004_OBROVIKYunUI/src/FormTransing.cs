@@ -1552,15 +1552,7 @@ namespace OBROVIK.Yun.UI
         // 获取剪贴板文件和目录
         private void GetClipboardFile()
         {
-            StringCollection sFile = null;
-            try
-            {
-                sFile = System.Windows.Forms.Clipboard.GetFileDropList();
-            }
-            catch (System.Exception)
-            {
-                // Mono throws on some other programs' clipboard text; that counts as no files.
-            }
+            StringCollection sFile = ObrovikApi.GetClipboardFiles();
             if (sFile == null || sFile.Count == 0)
             {
                 MessageBoxEx.Show(this, "发生错误：请先在资源管理器中复制文件，再粘贴上传到云端。",
