@@ -591,6 +591,7 @@ namespace OBROVIK.Yun.UI
                     GlobalOSS.CurrBucket = "";
                     listViewObject.Items.Clear();
                     labelNoFile.Visible = false;
+                    labelNote.Text = "";
                     panelPath.Controls.Clear();
                     return;
                 }

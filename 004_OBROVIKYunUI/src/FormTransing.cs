@@ -1629,7 +1629,7 @@ namespace OBROVIK.Yun.UI
                     });
                 }
 
-                message = "已加入下载队列：" + sFile.Count.ToString() + "个。";
+                message = "已加入上传队列：" + sFile.Count.ToString() + "个。";
                 MessageBoxEx.Show(this, message, "云存储助手", MessageBoxButtons.OK, MessageBoxIcon.Information);
 
             }
