@@ -122,7 +122,18 @@ namespace OBROVIK.Yun.UI.Tests
             Assert.Equal(200, new FileInfo(Path.Combine(dest, "y.txt")).Length);
 
             string down = Path.Combine(root, "down.bin");
-            Assert.Equal("手动暂停", Oss.PauseAt(sdk, 30, () => sdk.DownloadObject("bkt", "big.bin", down)));
+            // This download takes a few milliseconds, so a watcher that is not scheduled in time
+            // finds it finished. Such a run is deleted and tried again with a fresh SDK, whose
+            // progress starts at zero.
+            string ret;
+            int tries = 0;
+            do
+            {
+                File.Delete(down);
+                AliyunOSS fresh = Oss.Sdk();
+                ret = Oss.PauseAt(fresh, 30, () => fresh.DownloadObject("bkt", "big.bin", down));
+            } while (ret == "" && ++tries < 10);
+            Assert.Equal("手动暂停", ret);
             Assert.InRange(new FileInfo(down).Length, 1, new FileInfo(big).Length - 1);
             Assert.Equal("", sdk.DownloadObject("bkt", "big.bin", down));
             Assert.Equal(File.ReadAllBytes(big), File.ReadAllBytes(down));

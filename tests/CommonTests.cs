@@ -18,54 +18,62 @@ namespace OBROVIK.Yun.UI.Tests
         [Fact]
         public void WaitListKeepsAFolderUploadTask()
         {
-            ObrovikFileCache.ClearTransWaitList();
-            Assert.False(ObrovikFileCache.CheckTransWaitExist());
-            Assert.True(ObrovikFileCache.AddWaitTransList(new CTransInfo { bucketName = "bk", localPath = "C:\\docs\\", remotePath = "a|b/docs/", transType = ETransType.Upload }));
-            Assert.False(ObrovikFileCache.AddWaitTransList(new CTransInfo { bucketName = "bk", remotePath = "x", transType = ETransType.Null }));
+            // On the UI thread, the transfer list timer of a main window left by an earlier test
+            // cannot take the queue midway.
+            Ui.Run(() =>
+            {
+                ObrovikFileCache.ClearTransWaitList();
+                Assert.False(ObrovikFileCache.CheckTransWaitExist());
+                Assert.True(ObrovikFileCache.AddWaitTransList(new CTransInfo { bucketName = "bk", localPath = "C:\\docs\\", remotePath = "a|b/docs/", transType = ETransType.Upload }));
+                Assert.False(ObrovikFileCache.AddWaitTransList(new CTransInfo { bucketName = "bk", remotePath = "x", transType = ETransType.Null }));
 
-            List<CTransInfo> list = new List<CTransInfo>();
-            Assert.Equal(1, ObrovikFileCache.GetTransWaitList(ref list, true));
-            Assert.Equal("bk", list[0].bucketName);
-            Assert.Equal("C:\\docs\\", list[0].localPath);
-            Assert.Equal("a|b/docs/", list[0].remotePath);
-            Assert.Equal(ETransType.Upload, list[0].transType);
-            Assert.Equal(ETransStatus.eNull, list[0].status);
+                List<CTransInfo> list = new List<CTransInfo>();
+                Assert.Equal(1, ObrovikFileCache.GetTransWaitList(ref list, true));
+                Assert.Equal("bk", list[0].bucketName);
+                Assert.Equal("C:\\docs\\", list[0].localPath);
+                Assert.Equal("a|b/docs/", list[0].remotePath);
+                Assert.Equal(ETransType.Upload, list[0].transType);
+                Assert.Equal(ETransStatus.eNull, list[0].status);
 
-            Assert.Equal(1, ObrovikFileCache.GetTransWaitList(ref list, false));
-            Assert.EndsWith("/", list[0].line);
-            Assert.Equal("", list[0].bucketName);
-            Assert.True(ObrovikFileCache.CheckNeedTransTask());
+                Assert.Equal(1, ObrovikFileCache.GetTransWaitList(ref list, false));
+                Assert.EndsWith("/", list[0].line);
+                Assert.Equal("", list[0].bucketName);
+                Assert.True(ObrovikFileCache.CheckNeedTransTask());
 
-            ObrovikFileCache.SetTransWaitList(new List<CTransInfo>());
-            Assert.False(ObrovikFileCache.CheckTransWaitExist());
+                ObrovikFileCache.SetTransWaitList(new List<CTransInfo>());
+                Assert.False(ObrovikFileCache.CheckTransWaitExist());
+            });
         }
 
         [Fact]
         public void TransingPartsAreReadInOrderAndEmptyPartMovesOn()
         {
-            ObrovikFileCache.ClearTransIngList();
-            Assert.False(ObrovikFileCache.AddTransIngListPart(new List<CTransInfo>()));
-            Assert.False(ObrovikFileCache.CheckTransIngExist());
-            ObrovikFileCache.AddTransIngListPart(new List<CTransInfo> { Task("p1/a"), Task("p1/b") });
-            ObrovikFileCache.AddTransIngListPart(new List<CTransInfo> { Task("p2/a") });
-            Assert.Equal(2, ObrovikFileCache.GetTransIngFileCount());
+            Ui.Run(() =>
+            {
+                ObrovikFileCache.ClearTransIngList();
+                Assert.False(ObrovikFileCache.AddTransIngListPart(new List<CTransInfo>()));
+                Assert.False(ObrovikFileCache.CheckTransIngExist());
+                ObrovikFileCache.AddTransIngListPart(new List<CTransInfo> { Task("p1/a"), Task("p1/b") });
+                ObrovikFileCache.AddTransIngListPart(new List<CTransInfo> { Task("p2/a") });
+                Assert.Equal(2, ObrovikFileCache.GetTransIngFileCount());
 
-            List<CTransInfo> list = new List<CTransInfo>();
-            Assert.Equal(2, ObrovikFileCache.GetTransIngList(ref list, true));
-            Assert.Equal("p1/a", list[0].remotePath);
+                List<CTransInfo> list = new List<CTransInfo>();
+                Assert.Equal(2, ObrovikFileCache.GetTransIngList(ref list, true));
+                Assert.Equal("p1/a", list[0].remotePath);
 
-            list.RemoveAt(0);
-            ObrovikFileCache.SetTransIngList(list);
-            ObrovikFileCache.GetTransIngList(ref list, true);
-            Assert.Equal("p1/b", Assert.Single(list).remotePath);
+                list.RemoveAt(0);
+                ObrovikFileCache.SetTransIngList(list);
+                ObrovikFileCache.GetTransIngList(ref list, true);
+                Assert.Equal("p1/b", Assert.Single(list).remotePath);
 
-            ObrovikFileCache.SetTransIngList(new List<CTransInfo>());
-            Assert.Equal(1, ObrovikFileCache.m_iTransIngCount);
-            ObrovikFileCache.GetTransIngList(ref list, true);
-            Assert.Equal("p2/a", Assert.Single(list).remotePath);
+                ObrovikFileCache.SetTransIngList(new List<CTransInfo>());
+                Assert.Equal(1, ObrovikFileCache.m_iTransIngCount);
+                ObrovikFileCache.GetTransIngList(ref list, true);
+                Assert.Equal("p2/a", Assert.Single(list).remotePath);
 
-            ObrovikFileCache.ClearTransIngList();
-            Assert.False(ObrovikFileCache.CheckTransIngExist());
+                ObrovikFileCache.ClearTransIngList();
+                Assert.False(ObrovikFileCache.CheckTransIngExist());
+            });
         }
 
         [Fact]
