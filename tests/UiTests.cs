@@ -17,7 +17,10 @@ namespace OBROVIK.Yun.UI.Tests
         static FormMain s_main;
         static string s_root;
 
-        /// <summary>Starts the main window once, as Program does, over a bucket with a folder and a file.</summary>
+        /// <summary>
+        /// Starts the main window once, as Program does, over a bucket with a folder and a file,
+        /// and returns it once it lists that bucket.
+        /// </summary>
         static FormMain Main()
         {
             if (s_main == null)
@@ -36,6 +39,7 @@ namespace OBROVIK.Yun.UI.Tests
                 s_main.Show();
             }
             Environment.SetEnvironmentVariable("OSS_STUB_ROOT", s_root);
+            Assert.True(Ui.Until(() => GlobalOSS.CurrBucket == "bkt" && FormMain.m_FormFileList.listViewObject.Items.Count != 0));
             return s_main;
         }
 
@@ -63,7 +67,6 @@ namespace OBROVIK.Yun.UI.Tests
             Ui.Run(() =>
             {
                 Main();
-                Assert.True(Ui.Until(() => GlobalOSS.CurrBucket == "bkt" && FormMain.m_FormFileList.listViewObject.Items.Count != 0));
                 Ui.Dialog = form =>
                 {
                     Ui.Get<TextBox>(form, "textBoxFolderName").Text = "made";
@@ -82,7 +85,6 @@ namespace OBROVIK.Yun.UI.Tests
             {
                 FormMain main = Main();
                 FormFileList files = FormMain.m_FormFileList;
-                Assert.True(Ui.Until(() => GlobalOSS.CurrBucket == "bkt" && files.listViewObject.Items.Count != 0));
                 string local = Path.Combine(s_root, "up");
                 Oss.LocalFile(local, "a.txt", 100);
                 Oss.LocalFile(Path.Combine(local, "s"), "b.txt", 200);
@@ -122,7 +124,6 @@ namespace OBROVIK.Yun.UI.Tests
             {
                 FormMain main = Main();
                 FormFileList files = FormMain.m_FormFileList;
-                Assert.True(Ui.Until(() => GlobalOSS.CurrBucket == "bkt" && files.listViewObject.Items.Count != 0));
                 AliyunOSS sdk = Oss.Sdk();
                 sdk.UploadObject("bkt", "photos/trip/beach.jpg", Oss.LocalFile(s_root, "beach.jpg", 30));
                 sdk.UploadObject("bkt", "beach.jpg", Oss.LocalFile(s_root, "beach.jpg", 30));
@@ -158,7 +159,6 @@ namespace OBROVIK.Yun.UI.Tests
             {
                 FormMain main = Main();
                 FormFileList files = FormMain.m_FormFileList;
-                Assert.True(Ui.Until(() => GlobalOSS.CurrBucket == "bkt" && files.listViewObject.Items.Count != 0));
                 File.AppendAllText(Path.Combine(s_root, "accounts.txt"), "other other-secret-0123456789\n");
                 AliyunOSS other = new AliyunOSS(new CYunAuthCfg { YunType = "oss", AccessKeyId = "other", AccessKeySecret = "other-secret-0123456789", Endpoint = "oss-cn-hangzhou.aliyuncs.com" });
                 Assert.Equal("", other.CreateBucket("abkt"));

@@ -31,17 +31,18 @@ namespace OBROVIK.Common
         /// <summary>
         /// 取剪贴板中复制的文件和目录
         /// </summary>
-        /// <returns>文件列表；没有文件或读取失败时为null或空</returns>
+        /// <returns>文件列表；没有文件或读取失败时为空</returns>
         public static System.Collections.Specialized.StringCollection GetClipboardFiles()
         {
             try
             {
-                return Clipboard.GetFileDropList();
+                // Mono gives null where .NET gives an empty list.
+                return Clipboard.GetFileDropList() ?? new System.Collections.Specialized.StringCollection();
             }
             catch (Exception)
             {
                 // Mono throws on some other programs' clipboard text; that counts as no files.
-                return null;
+                return new System.Collections.Specialized.StringCollection();
             }
         }
 

@@ -999,7 +999,7 @@ namespace OBROVIK.Yun.UI
 
             //增加剪贴板判断
             System.Collections.Specialized.StringCollection files = ObrovikApi.GetClipboardFiles();
-            if (files == null || files.Count == 0)
+            if (files.Count == 0)
             {
                 粘贴文件ToolStripMenuItem.Enabled = false;
             }
@@ -1508,7 +1508,7 @@ namespace OBROVIK.Yun.UI
         {
             //上传到服务器
             System.Collections.Specialized.StringCollection files = ObrovikApi.GetClipboardFiles();
-            if (files == null || files.Count == 0)
+            if (files.Count == 0)
             {
                 MessageBoxEx.Show(this, "发生错误：请先在资源管理器中复制文件，再粘贴上传到云端。", "jalranix", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;

@@ -1553,7 +1553,7 @@ namespace OBROVIK.Yun.UI
         private void GetClipboardFile()
         {
             StringCollection sFile = ObrovikApi.GetClipboardFiles();
-            if (sFile == null || sFile.Count == 0)
+            if (sFile.Count == 0)
             {
                 MessageBoxEx.Show(this, "发生错误：请先在资源管理器中复制文件，再粘贴上传到云端。",
                     "云存储助手", MessageBoxButtons.OK, MessageBoxIcon.Error);
