@@ -89,6 +89,20 @@ namespace OBROVIK.Yun.UI.Tests
             string[] items = lines[0].Split('\t');
             Assert.Equal(new[] { "bk", "上传", "/tmp/a.txt", "a.txt", "2 KB" }, new[] { items[1], items[2], items[3], items[4], items[5] });
             Assert.Equal("成功", items[6]);
+
+            List<string> read = new List<string>();
+            Assert.Equal(1, ObrovikLog.GetLogList("oss", ObrovikApi.GetCurrDate(), ref read));
+            Assert.Equal(lines[0], read[0]);
+            Assert.Equal(1, ObrovikLog.GetLogListCount("oss", ObrovikApi.GetCurrDate()));
+        }
+
+        [Fact]
+        public void ParentOfARootPathIsEmptyAndMd5HasTwoDigitsAByte()
+        {
+            Assert.Equal("a/", ObrovikApi.GetParentPath("a/b/"));
+            Assert.Equal("", ObrovikApi.GetParentPath("/"));
+            // The UTF-16LE bytes of "abc" hash to a digest with bytes below 16.
+            Assert.Equal("ce1473cf80c6b3fda8e3dfc006adc315", ObrovikApi.GetMD5("abc"));
         }
 
         [Fact]

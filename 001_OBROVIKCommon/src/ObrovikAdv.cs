@@ -58,6 +58,7 @@ namespace OBROVIK.Common
 
             //创建线程访问url获取内容
             Thread thread = new Thread(new ThreadStart(ThreadGetAdvData));
+            thread.IsBackground = true;
             thread.Start();
 
             return true;

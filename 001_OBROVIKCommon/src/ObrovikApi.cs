@@ -133,7 +133,7 @@ namespace OBROVIK.Common
             // "a//b/c/" becomes "a/b/c", and the result is "a/b/".
             strCheck = strCheck.Replace(strR, chSplit.ToString());
             //替换掉最右边的\
-            while (true)
+            while (strCheck.Length > 0)
             {
                 if (strCheck[strCheck.Length - 1] != chSplit)
                 {
@@ -237,10 +237,9 @@ namespace OBROVIK.Common
         /// <returns></returns>
         public static string GetCurrWorkingDir()
         {
-            // Appending a backslash and then collapsing doubles leaves exactly one trailing
-            // backslash, whether or not BaseDirectory already ends in one.
-            string strRet = AppDomain.CurrentDomain.BaseDirectory + @"\";
-            strRet = strRet.Replace(@"\\", @"\");
+            // Trailing backslashes are trimmed before one is appended, so exactly one is left and
+            // the leading "\\" of a network share path stays.
+            string strRet = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('\\') + @"\";
             return strRet;
         }
 
@@ -287,8 +286,8 @@ namespace OBROVIK.Common
         public static bool IsWOW64()
         {
             bool bIs64Bit = false;
-            //获取64位特有的文件夹
-            if (ObrovikFile.IsDirExists(@"C:\Program Files (x86)\"))
+            //64位系统，不论装在哪个盘
+            if (Environment.Is64BitOperatingSystem)
             {
                 //是64位操作系统
                 bIs64Bit = true;
@@ -446,7 +445,7 @@ namespace OBROVIK.Common
             string byte2String = null;
             for (int i = 0; i < targetData.Length; i++)
             {
-                byte2String += targetData[i].ToString("x");
+                byte2String += targetData[i].ToString("x2");
             }
             return byte2String;
         }

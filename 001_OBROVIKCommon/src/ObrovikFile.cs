@@ -408,11 +408,10 @@ namespace OBROVIK.Common
 
                 if (folderBrowserDialog.ShowDialog() == DialogResult.OK)
                 {
-                    strRet = folderBrowserDialog.SelectedPath + "\\";
-                    // SelectedPath of a drive root already ends in a backslash, so adding one
-                    // gives a doubled "\\" that is collapsed back to one. For example "D:\"
-                    // becomes "D:\\" and then "D:\".
-                    strRet = strRet.Replace("\\\\", "\\");
+                    // SelectedPath of a drive root already ends in a backslash, so it is trimmed
+                    // before one is added: "D:\" stays "D:\", and a share "\\srv\s" keeps its
+                    // leading "\\".
+                    strRet = folderBrowserDialog.SelectedPath.TrimEnd('\\') + "\\";
                 }
             }
             catch (System.Exception)
@@ -648,12 +647,12 @@ namespace OBROVIK.Common
 
             try
             {
-                // If Write throws, the writer is not closed, and the handle stays open until it is
-                // collected.
-                StreamWriter sw = File.CreateText(strFilePath);
-                sw.Write(strContent);
-                sw.Flush();
-                sw.Close();
+                // The writer is closed even if Write throws.
+                using (StreamWriter sw = File.CreateText(strFilePath))
+                {
+                    sw.Write(strContent);
+                    sw.Flush();
+                }
             }
             catch
             {
@@ -711,9 +710,7 @@ namespace OBROVIK.Common
         /// <param name="strTxtFile"></param>
         public static void ApiOpenTxtFile(string strTxtFile)
         {
-            // The trimmed result is discarded, so the path is checked and passed on with its
-            // surrounding spaces still in place.
-            strTxtFile.Trim();
+            strTxtFile = strTxtFile.Trim();
 
             if (!IsFileExists(strTxtFile))
             {
@@ -735,9 +732,7 @@ namespace OBROVIK.Common
         /// <param name="strPath"></param>
         public static void ApiOpenExplorer(string strPath)
         {
-            // As above, the path is not actually trimmed, so a string of only spaces passes the
-            // length check and then fails both existence checks.
-            strPath.Trim();
+            strPath = strPath.Trim();
 
             if (strPath.Length == 0)
             {

@@ -68,7 +68,7 @@ namespace OBROVIK.Common
         public static int GetLogList(string diskType,string strDate,ref List<string> logList)
         {
             m_bAddNew = false;
-            string szLogPath = m_LogPath  + diskType + "_" + strDate + ".log";
+            string szLogPath = m_LogPath + diskType + "\\" + diskType + "_" + strDate + ".log";
             
             if(!ObrovikFile.IsFileExists(szLogPath))
             {
@@ -101,7 +101,7 @@ namespace OBROVIK.Common
         public static int GetLogListCount(string diskType, string strDate)
         {
             m_bAddNew = false;
-            string szLogPath = m_LogPath + diskType + "_" + strDate + ".log";
+            string szLogPath = m_LogPath + diskType + "\\" + diskType + "_" + strDate + ".log";
 
             if (!ObrovikFile.IsFileExists(szLogPath))
             {

@@ -35,6 +35,8 @@ namespace OBROVIK.Common
 
             regions = graphics.MeasureCharacterRanges(text, font, rect, format);
             System.Drawing.RectangleF measureRect = regions[0].GetBounds(graphics);
+            regions[0].Dispose();
+            format.Dispose();
 
             // The measured bounds are rounded to whole pixels.
             Rectangle bounds = Rectangle.Round(measureRect);
