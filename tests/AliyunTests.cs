@@ -79,6 +79,12 @@ namespace OBROVIK.Yun.UI.Tests
 
             Assert.Equal("same", sdk.UploadObject("bkt", "docs/a.txt", file));
             Assert.Equal(ETransStatus.eSucc, sdk.GetRetStatus());
+
+            // A folder whose file fails reports the error; a later single-shot upload succeeds.
+            Assert.StartsWith("上传失败", sdk.UploadObjectsProc("gone", "docs/", Path.GetDirectoryName(file)));
+            Assert.Equal(ETransStatus.eFail, sdk.GetRetStatus());
+            Assert.Equal("", sdk.UploadObject("bkt", "docs/b.txt", file));
+            Assert.Equal(ETransStatus.eSucc, sdk.GetRetStatus());
         }
 
         [Fact]
@@ -138,6 +144,30 @@ namespace OBROVIK.Yun.UI.Tests
             Assert.Equal("", sdk.DownloadObject("bkt", "big.bin", down));
             Assert.Equal(File.ReadAllBytes(big), File.ReadAllBytes(down));
             Assert.Equal("same", sdk.DownloadObject("bkt", "big.bin", down));
+
+            // A stored object with an MD5 and a local file of its length but other bytes: the
+            // file is downloaded afresh, not appended to.
+            using (FileStream fs = File.OpenRead(big))
+            {
+                new global::Aliyun.OSS.OssClient("oss-cn-shanghai.aliyuncs.com", Oss.Id, Oss.Secret).PutObject("bkt", "normal.bin", fs);
+            }
+            string other = Path.Combine(root, "other.bin");
+            File.WriteAllBytes(other, Enumerable.Reverse(File.ReadAllBytes(big)).ToArray());
+            Assert.Equal("", sdk.DownloadObject("bkt", "normal.bin", other));
+            Assert.Equal(File.ReadAllBytes(big), File.ReadAllBytes(other));
+
+            // A folder of more keys than one listing page comes down whole, and a missing object
+            // before it leaves the status failed only until a download succeeds.
+            Assert.NotEqual("", sdk.DownloadObject("bkt", "none.txt", Path.Combine(root, "none.txt")));
+            string many = Path.Combine(root, "many");
+            for (int i = 0; i < 120; i++)
+            {
+                Oss.LocalFile(many, "m" + i + ".txt", 10);
+            }
+            Assert.Equal("", sdk.UploadObjectsProc("bkt", "many/", many));
+            Assert.Equal("", sdk.DownloadObjectsProc("bkt", "many/", Path.Combine(root, "manydown")));
+            Assert.Equal(120, Directory.GetFiles(Path.Combine(root, "manydown")).Length);
+            Assert.Equal(ETransStatus.eSucc, sdk.GetRetStatus());
         }
 
         [Fact]
@@ -154,6 +184,12 @@ namespace OBROVIK.Yun.UI.Tests
             Assert.Equal(1, sdk.DeleteObjectsProc("bkt", "kept.txt"));
             Assert.False(sdk.IsObjectExist("bkt", "gone/a.txt"));
             Assert.Equal(0, sdk.DeleteObjectsProc("bkt", "kept.txt"));
+
+            // A folder named without its trailing "/" takes only its own keys.
+            sdk.UploadObject("bkt", "more/a.txt", file);
+            sdk.UploadObject("bkt", "more.txt", file);
+            Assert.Equal(1, sdk.DeleteObjectsProc("bkt", "more"));
+            Assert.True(sdk.IsObjectExist("bkt", "more.txt"));
         }
 
         [Fact]
@@ -167,6 +203,11 @@ namespace OBROVIK.Yun.UI.Tests
             List<_BucketInfo> buckets = new List<_BucketInfo>();
             Assert.Equal("", sdk.ListAllBuckets(ref buckets));
             Assert.Equal("oss-cn-beijing", buckets.Single(b => b.Name == "newbk").Location);
+            sdk.SetEndpoint("oss-cn-hangzhou.aliyuncs.com");
+            Assert.Equal("", sdk.CreateBucket("hzbk"));
+            sdk.ListAllBuckets(ref buckets);
+            Assert.Equal("oss-cn-hangzhou", buckets.Single(b => b.Name == "hzbk").Location);
+            Assert.Equal("", sdk.DeleteBucketEx("hzbk"));
 
             Assert.Equal("private", sdk.GetBucketAcl("newbk"));
             Assert.Equal("", sdk.SetBucketAcl("newbk", "public-read"));

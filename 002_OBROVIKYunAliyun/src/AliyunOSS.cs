@@ -132,6 +132,11 @@ namespace OBROVIK.Yun.Aliyun
             if (!string.IsNullOrEmpty(strEndPoint))
             {
                 m_EndPoint = strEndPoint;
+                try
+                {
+                    client = new OssClient(m_EndPoint, m_AccessKeyId, m_AccessKeySecret);
+                }
+                catch (OssException) { }
             }
         }
 
@@ -256,7 +261,12 @@ namespace OBROVIK.Yun.Aliyun
                             strFilePath = ObrovikApi.GetRightSubstring(strFilePath, strFilePath.Length - 1);
                         }
 
-                        UploadObject(bucketName, strFilePath, NextFile.FullName);
+                        // A failed file's error is kept and returned, while the other files still go.
+                        strTemp = UploadObject(bucketName, strFilePath, NextFile.FullName);
+                        if (strTemp.Length != 0 && strTemp != "same")
+                        {
+                            strRet = strTemp;
+                        }
                     } //end foreach    
                 }
                 else
@@ -398,10 +408,17 @@ namespace OBROVIK.Yun.Aliyun
                     var requestTemp1 = new PutObjectRequest(bucketName, remotePath, requestTemp);
                     requestTemp1.StreamTransferProgress += streamProgressCallback_up;
 
-                    client.PutObject(requestTemp1);
-                    requestTemp.Close();
-                    requestTemp.Dispose();
+                    try
+                    {
+                        client.PutObject(requestTemp1);
+                    }
+                    finally
+                    {
+                        requestTemp.Close();
+                        requestTemp.Dispose();
+                    }
                     strRet = "";
+                    SetRetStatus(ETransStatus.eSucc);
                 }
                 catch (OssException ex)
                 {
@@ -433,62 +450,73 @@ namespace OBROVIK.Yun.Aliyun
             {
                  if (ObrovikApi.GetRightSubstring(remotePath, 1) == "/")
                  {
-                    // This is a single ListObjects call with no marker loop, so only the first
-                    // page of keys under the prefix is visited.
-                    var objectListingTemp = client.ListObjects(bucketName, remotePath);
-                    foreach (var summary in objectListingTemp.ObjectSummaries)
+                    // Pages are listed one after another, following NextMarker, so a folder with
+                    // more keys than one page is downloaded whole.
+                    ObjectListing objectListingTemp = null;
+                    string nextMarker = string.Empty;
+                    do
                     {
-                        // Stop and pause give different messages but the same Stop status. Both
-                        // are checked before each object.
-                        if (GlobalOSS.m_TransStatus == GlobalOSS.TransStatus.bStoping 
-                            || GlobalOSS.m_TransStatus == GlobalOSS.TransStatus.bStoped)
+                        objectListingTemp = client.ListObjects(new ListObjectsRequest(bucketName) { Prefix = remotePath, Marker = nextMarker });
+                        foreach (var summary in objectListingTemp.ObjectSummaries)
                         {
-                            strRet = "手动中断";
-                            SetRetStatus(ETransStatus.ePaused);
-                            return strRet;
-                        }
-                        if (GlobalOSS.m_TransStatus == GlobalOSS.TransStatus.bPausing
-                            || GlobalOSS.m_TransStatus == GlobalOSS.TransStatus.bPaused)
-                        {
-                            strRet = "手动暂停";
-                            SetRetStatus(ETransStatus.ePaused);
-                            return strRet;
-                        }
-                        //对象key
-                        strSrcKey = summary.Key;
-                        // Only keys that start with remotePath are taken, so the prefix can be cut
-                        // off safely on the next line.
-                        if (strSrcKey.IndexOf(remotePath) != 0)
-                        {
-                            continue;
-                        }
+                            // Stop and pause give different messages but the same Stop status. Both
+                            // are checked before each object.
+                            if (GlobalOSS.m_TransStatus == GlobalOSS.TransStatus.bStoping 
+                                || GlobalOSS.m_TransStatus == GlobalOSS.TransStatus.bStoped)
+                            {
+                                strRet = "手动中断";
+                                SetRetStatus(ETransStatus.ePaused);
+                                return strRet;
+                            }
+                            if (GlobalOSS.m_TransStatus == GlobalOSS.TransStatus.bPausing
+                                || GlobalOSS.m_TransStatus == GlobalOSS.TransStatus.bPaused)
+                            {
+                                strRet = "手动暂停";
+                                SetRetStatus(ETransStatus.ePaused);
+                                return strRet;
+                            }
+                            //对象key
+                            strSrcKey = summary.Key;
+                            // Only keys that start with remotePath are taken, so the prefix can be cut
+                            // off safely on the next line.
+                            if (strSrcKey.IndexOf(remotePath) != 0)
+                            {
+                                continue;
+                            }
 
-                        string strDestKeyName = strSrcKey;
-                        // Local path = localPath + "\" + key remainder, with slashes turned into
-                        // backslashes. For example, localPath "D:\dl", prefix "x/", key
-                        // "x/a/b.txt" give "D:\dl\a\b.txt".
-                        string strLocalFileName = localPath + @"\" + ObrovikApi.GetRightSubstring(strSrcKey, strSrcKey.Length - remotePath.Length);
-                        strLocalFileName = strLocalFileName.Replace("/", @"\");
-                        strLocalFileName = strLocalFileName.Replace(@"\\", @"\");
-                        // A key whose remainder contains ".." segments could resolve outside
-                        // localPath. Such keys are skipped rather than written.
-                        if (!IsPathInsideDir(localPath, strLocalFileName))
-                        {
-                            continue;
-                        }
-                        // Keys ending in "/" are folder placeholders and only produce a local
-                        // directory.
-                        if (ObrovikApi.GetRightSubstring(strSrcKey, 1) == "/")
-                        {
-                            //目录
-                            Directory.CreateDirectory(strLocalFileName);
-                        }
-                        else
-                        {
-                            //文件           
-                            strRet = DownloadObject(bucketName, strDestKeyName, strLocalFileName);
-                        }
-                    }//End foreach
+                            string strDestKeyName = strSrcKey;
+                            // Local path = localPath + "\" + key remainder, with slashes turned into
+                            // backslashes. For example, localPath "D:\dl", prefix "x/", key
+                            // "x/a/b.txt" give "D:\dl\a\b.txt".
+                            string strLocalFileName = localPath + @"\" + ObrovikApi.GetRightSubstring(strSrcKey, strSrcKey.Length - remotePath.Length);
+                            strLocalFileName = strLocalFileName.Replace("/", @"\");
+                            // Doubled separators are collapsed, but a share's leading "\\" stays.
+                            strLocalFileName = (strLocalFileName.StartsWith(@"\\") ? @"\" : "") + strLocalFileName.Replace(@"\\", @"\");
+                            // A key whose remainder contains ".." segments could resolve outside
+                            // localPath. Such keys are skipped rather than written.
+                            if (!IsPathInsideDir(localPath, strLocalFileName))
+                            {
+                                continue;
+                            }
+                            // Keys ending in "/" are folder placeholders and only produce a local
+                            // directory.
+                            if (ObrovikApi.GetRightSubstring(strSrcKey, 1) == "/")
+                            {
+                                //目录
+                                Directory.CreateDirectory(strLocalFileName);
+                            }
+                            else
+                            {
+                                // A failed file's error is kept and returned, while the other files still go.
+                                string strTemp = DownloadObject(bucketName, strDestKeyName, strLocalFileName);
+                                if (strTemp.Length != 0 && strTemp != "same")
+                                {
+                                    strRet = strTemp;
+                                }
+                            }
+                        }//End foreach
+                        nextMarker = objectListingTemp.NextMarker;
+                    } while (objectListingTemp.IsTruncated);
                  }
                  else
                  {
@@ -591,6 +619,9 @@ namespace OBROVIK.Yun.Aliyun
                                 SetRetStatus(ETransStatus.eSucc);
                                 return "same";
                             }
+                            // A different file of the same length is downloaded afresh.
+                            System.IO.File.Delete(localPath);
+                            iLocalLen = 0;
                         }
                         else
                         {
@@ -744,7 +775,7 @@ namespace OBROVIK.Yun.Aliyun
                     ObrovikFile.DeleteFile(strCheckPointTempFile);
                     m_bResumeDownFlag = false;
                 }
-
+                SetRetStatus(ETransStatus.eSucc);
             }
             catch (OssException ex)
             {
@@ -1161,12 +1192,16 @@ namespace OBROVIK.Yun.Aliyun
 
             //处理文件
             int iLastSign = remotePath.LastIndexOf('/');
-            // A path without a trailing "/" is first tried as a single object, which returns 1 on
-            // success. If that delete fails, it falls through and is treated as a prefix.
-            if (iLastSign != remotePath.Length - 1 && DeleteObject(bucketName, remotePath))
+            // A path without a trailing "/" is first deleted as a single object when it exists,
+            // which returns 1. Otherwise it is a folder, and its prefix takes the trailing "/".
+            if (iLastSign != remotePath.Length - 1 && IsObjectExist(bucketName, remotePath) && DeleteObject(bucketName, remotePath))
             {
                 iTransed = 1;
                 return iTransed;
+            }
+            if (iLastSign != remotePath.Length - 1)
+            {
+                remotePath = remotePath + "/";
             }
 
             //处理文件夹
@@ -1204,8 +1239,12 @@ namespace OBROVIK.Yun.Aliyun
                     // server-confirmed count. On failure it holds the pages already counted.
                     iTransed = iTransed + keys.Count;
                     // The false argument turns quiet mode off for this request.
-                    var deleteObjectsRequest = new DeleteObjectsRequest(bucketName, keys, false);
-                    client.DeleteObjects(deleteObjectsRequest);
+                    // An empty page sends no request, which OSS would refuse.
+                    if (keys.Count > 0)
+                    {
+                        var deleteObjectsRequest = new DeleteObjectsRequest(bucketName, keys, false);
+                        client.DeleteObjects(deleteObjectsRequest);
+                    }
 
                     nextMarker = result.NextMarker;
                 } while (result.IsTruncated);
