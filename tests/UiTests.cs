@@ -62,6 +62,33 @@ namespace OBROVIK.Yun.UI.Tests
         }
 
         [Fact]
+        public void FinishedLogRowShowsDetailsAndStaysWhenClearingIsDeclined()
+        {
+            Ui.Run(() =>
+            {
+                FormMain main = Main();
+                FormLogFinished log = main.m_FormTransList.m_FormLogFinished;
+                Ui.Call(main, "buttonTransList_Click");
+                Ui.Call(main.m_FormTransList, "buttonSucced_Click");
+                // A line of eight fields has no note.
+                ObrovikFile.AddLineToFile(ObrovikApi.GetCurrWorkingDir() + "log\\oss\\oss_" + ObrovikApi.GetCurrDate() + ".log",
+                    "2026-01-01 10:00:00\tbkt\t上传\t/tmp/e.txt\te.txt\t1 KB\t成功\t1秒", true);
+                log.ShowLogProc();
+                ListViewItem row = log.listViewLog.Items.Cast<ListViewItem>().Last(i => i.SubItems[3].Text == "/tmp/e.txt");
+                row.Focused = true;
+                Ui.Call(log, "查看详情ToolStripMenuItem_Click");
+                Assert.Contains(Ui.Boxes, box => box.Contains("源文件：/tmp/e.txt"));
+
+                int iRows = log.listViewLog.Items.Count;
+                Ui.Answer = DialogResult.No;
+                Ui.Call(log, "清理所有日志ToolStripMenuItem_Click");
+                Assert.Contains(Ui.Boxes, box => box.StartsWith("确定要删除日志文件"));
+                Assert.Equal(iRows, log.listViewLog.Items.Count);
+                Ui.Call(main, "buttonFileList_Click");
+            });
+        }
+
+        [Fact]
         public void CreatedFolderBecomesAnObject()
         {
             Ui.Run(() =>

@@ -79,7 +79,7 @@ namespace OBROVIK.Yun.UI
             cfg.YunType = "oss";
             cfg.AccessKeyId = GlobalOSS.GetSysAccessKeyId();
             cfg.AccessKeySecret = GlobalOSS.GetSysAccessKeySecret();
-            cfg.Endpoint = GlobalOSS.GetEndpointByBucket(GlobalOSS.CurrBucket);
+            cfg.Endpoint = GlobalOSS.GetEndpointByBucket("");
             // The real-path column is the sixth and is zero-width, so this index is 5. Every row
             // below is built with exactly six subitems (name, size, time, count, "-", real path)
             // so that this index reaches the stored path.
@@ -124,7 +124,7 @@ namespace OBROVIK.Yun.UI
                 cfg.YunType = "oss";
                 cfg.AccessKeyId = GlobalOSS.GetSysAccessKeyId();
                 cfg.AccessKeySecret = GlobalOSS.GetSysAccessKeySecret();
-                cfg.Endpoint = GlobalOSS.GetEndpointByBucket(GlobalOSS.CurrBucket);
+                cfg.Endpoint = GlobalOSS.GetEndpointByBucket("");
                 m_sdk = Factory.GetSDK(cfg);
             }
 
@@ -611,7 +611,7 @@ namespace OBROVIK.Yun.UI
             cfg.YunType = "oss";
             cfg.AccessKeyId = FormMain.m_ini.GetSysAccessKeyId();
             cfg.AccessKeySecret = FormMain.m_ini.GetSysAccessKeySecret();      //AccessKey有效性
-            cfg.Endpoint = GlobalOSS.GetEndpointByBucket(GlobalOSS.CurrBucket);
+            cfg.Endpoint = GlobalOSS.GetEndpointByBucket("");
             if (cfg.AccessKeyId.Length == 0 || cfg.AccessKeySecret.Length == 0)   //AccessKey有效性
             {
                 return;
@@ -708,6 +708,7 @@ namespace OBROVIK.Yun.UI
 
             System.Drawing.Graphics graph = System.Drawing.Graphics.FromHwnd(lbl.Handle);
             System.Drawing.SizeF stringsize = graph.MeasureString(lbl.Text, lbl.Font);
+            graph.Dispose();
 
             panelPath.Controls.Add(lbl);
             if (strPathBase.Length == 0)
@@ -746,6 +747,7 @@ namespace OBROVIK.Yun.UI
                 //---------------------------------
                 System.Drawing.Graphics graph2 = System.Drawing.Graphics.FromHwnd(lb.Handle);
                 System.Drawing.SizeF stringsize2 = graph2.MeasureString(lb.Text, lb.Font);
+                graph2.Dispose();
 
                 lb.Left = iMoveWidth;
                 // Each label starts 4 pixels before the previous one's measured end, and the first
@@ -872,10 +874,9 @@ namespace OBROVIK.Yun.UI
                 return;
             }
 
-            // Ensures one trailing backslash: "D:\down" becomes "D:\down\", and "D:\" becomes
-            // "D:\\" and then "D:\" again.
-            strDownPath += "\\";
-            strDownPath = strDownPath.Replace("\\\\", "\\");
+            // Ensures one trailing backslash: "D:\down" becomes "D:\down\", "D:\" stays "D:\", and a
+            // share's leading "\\" stays.
+            strDownPath = strDownPath.TrimEnd('\\') + "\\";
 
             string strLocalPath = "";   //本地路径
             string strRemotePath = "";  //远程路径
@@ -1017,8 +1018,7 @@ namespace OBROVIK.Yun.UI
 
             if (strDir.Length != 0)
             {
-                oDir = strDir + "\\";
-                oDir = oDir.Replace("\\\\", "\\");
+                oDir = strDir.TrimEnd('\\') + "\\";
 
                 // Only the most recent directory is remembered, so the repeat warning covers
                 // back-to-back adds of the same folder.
@@ -1134,35 +1134,42 @@ namespace OBROVIK.Yun.UI
 
             if (iCount != 0)
             {
+                //根目录：选一次，所有选中项共用
+                string strDstFile = FormMain.m_ini.GetSysDownPath();
+                // With no saved download folder, the chosen folder can be saved as the
+                // default. Later downloads then use it without asking.
+                if (strDstFile.Length == 0)
+                {
+                    strDstFile = ObrovikFile.GetFolderBrowser();
+                    if (ObrovikFile.IsDirExists(strDstFile))
+                    {
+                        string strText = "希望将：" + strDstFile + " 设置成默认下载路径吗？";
+                        if (MessageBoxEx.Show(this, strText, "jalranix", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes)
+                        {
+                            FormMain.m_ini.SetSysDownPath(strDstFile);
+                        }
+                    }
+                }
+                if (strDstFile.Length == 0)
+                {
+                    // Cancelled: the grayed rows get their color back.
+                    for (int i = 0; i < listViewObject.Items.Count; i++)
+                    {
+                        if (listViewObject.Items[i].Selected)
+                        {
+                            listViewObject.Items[i].BackColor = color;
+                        }
+                    }
+                    return;
+                }
+
+                strDstFile = strDstFile.TrimEnd('\\') + "\\";
+
                 for (int i = 0; i < listViewObject.Items.Count; i++)
                 {
                     if (listViewObject.Items[i].Selected)
                     {
                         string getPath = listViewObject.Items[i].SubItems[m_iFileNameTrue].Text;
-
-                        //根目录 
-                        string strDstFile = FormMain.m_ini.GetSysDownPath();
-                        // With no saved download folder, the chosen folder can be saved as the
-                        // default. Later downloads then use it without asking.
-                        if (strDstFile.Length == 0)
-                        {
-                            strDstFile = ObrovikFile.GetFolderBrowser();
-                            if (ObrovikFile.IsDirExists(strDstFile))
-                            {
-                                string strText = "希望将：" + strDstFile + " 设置成默认下载路径吗？";
-                                if (MessageBoxEx.Show(this, strText, "jalranix", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes)
-                                {
-                                    FormMain.m_ini.SetSysDownPath(strDstFile);
-                                }
-                            }
-                        }
-                        if (strDstFile.Length == 0)
-                        {
-                            return;
-                        }
-                        
-                        strDstFile += "\\";
-                        strDstFile = strDstFile.Replace("\\\\", "\\");
 
                         //接收到的路径
                         if (strDstFile.Length != 0 && IsPathInFolder(strDstFile, strDstFile + getPath))
@@ -1327,8 +1334,7 @@ namespace OBROVIK.Yun.UI
                                     // A directory gets a trailing backslash locally and a folder
                                     // key remotely. A file goes straight under CurrPath with its
                                     // own name.
-                                    strDir = strFile + "\\";
-                                    strDir = strDir.Replace("\\\\", "\\");
+                                    strDir = strFile.TrimEnd('\\') + "\\";
 
 
                                     if (m_LastSendFile == strDir)
@@ -1377,7 +1383,7 @@ namespace OBROVIK.Yun.UI
 
                         this._mainForm.AlertStartTrans();
                         m_LastLabel = labelNote.Text;
-                        labelNote.Text = allFileNum.ToString() + "个文件已加入到传输队列，请耐心等待";
+                        labelNote.Text = iNow.ToString() + "个文件已加入到传输队列，请耐心等待";
                         timerClearNote.Enabled = true;
 
                         labelSearchResult.Text = labelNote.Text;
@@ -1540,8 +1546,7 @@ namespace OBROVIK.Yun.UI
                     {
                         //目录名
                         System.IO.DirectoryInfo dinfo = new System.IO.DirectoryInfo(strFile);
-                        strDir = strFile + "\\";
-                        strDir = strDir.Replace("\\\\", "\\");
+                        strDir = strFile.TrimEnd('\\') + "\\";
 
                         if (GlobalOSS.CurrPath.Length == 0)
                         {
@@ -1698,8 +1703,7 @@ namespace OBROVIK.Yun.UI
                     return;
                 }
 
-                strDstFile += "\\";
-                strDstFile = strDstFile.Replace("\\\\", "\\");
+                strDstFile = strDstFile.TrimEnd('\\') + "\\";
 
 
                 //2、开始下载

@@ -190,10 +190,14 @@ namespace OBROVIK.Yun.UI
                         MessageBoxEx.Show(this, "删除出错：" + exception.Message, "青松", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     }
                 }
+                else
+                {
+                    return;
+                }
             }
-            // The lists and both counters are reset even when the file did not exist, the user
-            // answered No, or the delete failed. The finished log's list on the transfer list form
-            // is cleared too.
+            // The lists and both counters are reset even when the file did not exist or the
+            // delete failed, but not when the user answered No. The finished log's list on the
+            // transfer list form is cleared too.
             this.listViewLog.Items.Clear();
             this._formTransList.buttonSucced.Text = "已完成(0)";
             this._formTransList.buttonFailed.Text = "已失败(0)";

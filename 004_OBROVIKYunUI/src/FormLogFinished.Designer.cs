@@ -162,6 +162,10 @@ namespace OBROVIK.Yun.UI
                         {
                             lvi.SubItems.Add(strArr[m_iNote]);
                         }
+                        else
+                        {
+                            lvi.SubItems.Add("");
+                        }
                         if (bTag)
                         {
                             this.listViewLog.Items.Add(lvi);
@@ -291,6 +295,10 @@ namespace OBROVIK.Yun.UI
                     {
                         MessageBoxEx.Show(this, "删除出错：" + ex.Message, "云传输助手", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     }
+                }
+                else
+                {
+                    return;
                 }
             }
             this.listViewLog.Items.Clear();

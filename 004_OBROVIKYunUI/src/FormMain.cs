@@ -741,6 +741,9 @@ namespace OBROVIK.Yun.UI
             g.FillRectangle(b1, 198, 1, this.Width - 199, 34);
             Brush b2 = new SolidBrush(Color.FromArgb(230, 249, 252));
             g.FillRectangle(b2, 198, 35, this.Width - 199, 65);
+            b1.Dispose();
+            b2.Dispose();
+            g.Dispose();
         }
 
         private void StatusPanel_Paint(object sender, PaintEventArgs e)
@@ -753,6 +756,8 @@ namespace OBROVIK.Yun.UI
             Graphics g = HeadPanel.CreateGraphics();
             Brush b1 = new SolidBrush(Color.FromArgb(102, 204, 204));
             g.FillRectangle(b1, 697, this.Height - 10, 20, 35);
+            b1.Dispose();
+            g.Dispose();
         }
 
         private void HeadPanel_MouseDoubleClick(object sender, MouseEventArgs e)

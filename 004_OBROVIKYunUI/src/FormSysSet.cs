@@ -337,11 +337,10 @@ namespace OBROVIK.Yun.UI
             strTemp = this.textBoxDownPath.Text;
             if (strTemp.Length != 0)
             {
-                // Appends a separator and collapses the doubled one this can produce. Example:
+                // Appends a separator unless one is there already. Example:
                 // "D:\Down" becomes "D:\Down\", and "D:\Down\" stays "D:\Down\". An empty path is
                 // stored empty.
-                strTemp += "\\";
-                strTemp = strTemp.Replace("\\\\", "\\");
+                strTemp = strTemp.TrimEnd('\\') + "\\";
             }
             FormMain.m_ini.SetSysDownPath(strTemp);
             
@@ -383,6 +382,9 @@ namespace OBROVIK.Yun.UI
             Brush bBottom = new SolidBrush(Color.FromArgb(102, 204, 204));
             // The footer strip is 30 pixels high, inside the border.
             g.FillRectangle(bBottom, 1, this.Height - 31, this.Width - 2, 30);
+            bTitle.Dispose();
+            bBottom.Dispose();
+            g.Dispose();
 
 
         }

@@ -109,11 +109,16 @@ namespace OBROVIK.Yun.UI
                     {
                         strScan += "，正在生成传输队列。";
                     }
-                    // Invoke blocks this thread until the UI thread has set the label.
-                    this.Invoke(new ActionNull(() =>
+                    // Invoke blocks this thread until the UI thread has set the label. Before the
+                    // handle exists or after the form is gone it throws, and this round is skipped.
+                    try
                     {
-                        _mainForm.labelStatus.Text = strScan;
-                    }));
+                        this.Invoke(new ActionNull(() =>
+                        {
+                            _mainForm.labelStatus.Text = strScan;
+                        }));
+                    }
+                    catch (InvalidOperationException) { }
                 }
                 Thread.Sleep(1000);
             }
@@ -390,6 +395,11 @@ namespace OBROVIK.Yun.UI
             }
             catch
             {
+                // Reached when the download's SDK or metadata lookup throws: the task fails
+                // instead of staying in transfer.
+                t.status = ETransStatus.eFail;
+                t.note = "传输被异常中断。";
+                SetTransResult(t);
             }
 
             // The flag is set however the task ended, so the next tick picks up the new status.
@@ -1599,9 +1609,7 @@ namespace OBROVIK.Yun.UI
                         // A folder is queued with a trailing "\" locally and "/" remotely. Those
                         // trailing separators are what make ConvertWaitList expand it. Example:
                         // "D:\docs" with an empty CurrPath becomes "D:\docs\" and "docs/".
-                        strPathA = strLocalFile + "\\";
-
-                        strPathA = strPathA.Replace("\\\\", "\\");
+                        strPathA = strLocalFile.TrimEnd('\\') + "\\";
 
                         if (GlobalOSS.CurrPath.Length == 0)
                         {
