@@ -88,6 +88,44 @@ namespace OBROVIK.Yun.UI.Tests
             });
         }
 
+        static IEnumerable<Control> All(Control parent)
+        {
+            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+        }
+
+        [Fact]
+        public void MenuDownloadOfSeveralItemsAsksForTheFolderOnce()
+        {
+            Ui.Run(() =>
+            {
+                FormMain main = Main();
+                FormFileList files = FormMain.m_FormFileList;
+                string down = Path.Combine(s_root, "menu");
+                Directory.CreateDirectory(down);
+                HashSet<Form> dialogs = new HashSet<Form>();
+                // The folder browser is pointed at the test's folder, which is not saved as the default.
+                Ui.Dialog = form =>
+                {
+                    dialogs.Add(form);
+                    TreeView tree = All(form).OfType<TreeView>().First();
+                    ((FolderBrowserDialog)tree.GetType().GetField("parentDialog", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(tree)).SelectedPath = down;
+                    All(form).OfType<Button>().First(b => b.Text == "OK").PerformClick();
+                };
+                Ui.Answer = DialogResult.No;
+                GlobalOSS.m_ini.SetSysDownPath("");
+                // A reload still due from an earlier folder creation would clear the selection.
+                Assert.True(Ui.Until(() => !Ui.Get<Timer>(files, "timerBucket").Enabled));
+                foreach (ListViewItem item in files.listViewObject.Items)
+                {
+                    item.Selected = true;
+                }
+                Ui.Call(files, "下载ToolStripMenuItem_Click");
+                Assert.Single(dialogs);
+                Ui.Call(main.m_FormTransList.m_FormTransing, "开始传输ToolStripMenuItem_Click");
+                Assert.True(Ui.Until(() => File.Exists(Path.Combine(down, "a.txt"))));
+            });
+        }
+
         [Fact]
         public void CreatedFolderBecomesAnObject()
         {
