@@ -79,7 +79,7 @@ namespace OBROVIK.Yun.UI
             cfg.YunType = "oss";
             cfg.AccessKeyId = GlobalOSS.GetSysAccessKeyId();
             cfg.AccessKeySecret = GlobalOSS.GetSysAccessKeySecret();
-            cfg.Endpoint = GlobalOSS.GetEndpointByBucket("");
+            cfg.Endpoint = GlobalOSS.GetEndpointByBucket(GlobalOSS.CurrBucket);
             // The real-path column is the sixth and is zero-width, so this index is 5. Every row
             // below is built with exactly six subitems (name, size, time, count, "-", real path)
             // so that this index reaches the stored path.
@@ -124,7 +124,7 @@ namespace OBROVIK.Yun.UI
                 cfg.YunType = "oss";
                 cfg.AccessKeyId = GlobalOSS.GetSysAccessKeyId();
                 cfg.AccessKeySecret = GlobalOSS.GetSysAccessKeySecret();
-                cfg.Endpoint = GlobalOSS.GetEndpointByBucket("");
+                cfg.Endpoint = GlobalOSS.GetEndpointByBucket(GlobalOSS.CurrBucket);
                 m_sdk = Factory.GetSDK(cfg);
             }
 
@@ -611,7 +611,7 @@ namespace OBROVIK.Yun.UI
             cfg.YunType = "oss";
             cfg.AccessKeyId = FormMain.m_ini.GetSysAccessKeyId();
             cfg.AccessKeySecret = FormMain.m_ini.GetSysAccessKeySecret();      //AccessKey有效性
-            cfg.Endpoint = GlobalOSS.GetEndpointByBucket("");
+            cfg.Endpoint = GlobalOSS.GetEndpointByBucket(GlobalOSS.CurrBucket);
             if (cfg.AccessKeyId.Length == 0 || cfg.AccessKeySecret.Length == 0)   //AccessKey有效性
             {
                 return;
