@@ -26,16 +26,7 @@ namespace OBROVIK.Common
 
         public bool IsWOW64()
         {
-            bool bWow64 = false;
-
-            if (ObrovikFile.IsDirExists("C:\\Program Files (x86)\\"))
-            {
-                bWow64 = true;
-            }
-            else
-                bWow64 = false;
-
-            return bWow64;
+            return ObrovikFile.IsDirExists("C:\\Program Files (x86)\\");
         }
 
         public bool Disable()

@@ -67,11 +67,9 @@ namespace OBROVIK.Common
         //更新卖点列表
         public void ThreadGetAdvData()
         {
-            string url = m_AdvUrl;
-                            
             try
             {
-                Uri httpURL = new Uri(url);
+                Uri httpURL = new Uri(m_AdvUrl);
                 HttpWebRequest httpReq = (HttpWebRequest)WebRequest.Create(httpURL);
                 HttpWebResponse httpResp = (HttpWebResponse)httpReq.GetResponse();
                 if (httpResp.StatusCode != HttpStatusCode.OK)

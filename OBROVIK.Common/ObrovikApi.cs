@@ -285,19 +285,8 @@ namespace OBROVIK.Common
         /// <returns></returns>
         public static bool IsWOW64()
         {
-            bool bIs64Bit = false;
             //64位系统，不论装在哪个盘
-            if (Environment.Is64BitOperatingSystem)
-            {
-                //是64位操作系统
-                bIs64Bit = true;
-            }
-            else
-            {
-                //不是64位操作系统
-                bIs64Bit = false;
-            }
-            return bIs64Bit;
+            return Environment.Is64BitOperatingSystem;
         }
 
         /// <summary>
@@ -318,20 +307,20 @@ namespace OBROVIK.Common
             else if (iSize < 1048576)
             {
                 //KB
-                float iBytes = iSize / 1024.0F;
-                strRet = iBytes.ToString("F2") + "KB";
+                float fSize = iSize / 1024.0F;
+                strRet = fSize.ToString("F2") + "KB";
             }
             else if (iSize < 1048576 * 1024L)
             {
                 //MB
-                float iBytes = iSize / 1048576.0F;
-                strRet = iBytes.ToString("F2") + "MB";
+                float fSize = iSize / 1048576.0F;
+                strRet = fSize.ToString("F2") + "MB";
             }
             else
             {
                 //GB
-                float iBytes = iSize / (1024 * 1048576.0F);
-                strRet = iBytes.ToString("F2") + "GB";
+                float fSize = iSize / (1024 * 1048576.0F);
+                strRet = fSize.ToString("F2") + "GB";
             }
             return strRet;
         }
@@ -357,7 +346,7 @@ namespace OBROVIK.Common
             }
             else
             {
-                return ConvertBytesToKB(
+                return AddThousandsSeparators(
                     strRet.Substring(0, strRet.Length - 3))
                     + ',' + strRet.Substring(strRet.Length - 3) + " KB";
             }
@@ -367,13 +356,13 @@ namespace OBROVIK.Common
         /// A comma is inserted every three digits from the right by recursion; for example,
         /// "1234567" becomes "1,234,567".
         /// </summary>
-        private static string ConvertBytesToKB(string strSrc)
+        private static string AddThousandsSeparators(string strSrc)
         {
             if (strSrc.Length <= 3)
             {
                 return strSrc;
             }
-            return ConvertBytesToKB(
+            return AddThousandsSeparators(
                     strSrc.Substring(0, strSrc.Length - 3))
                     + ',' + strSrc.Substring(strSrc.Length - 3);
 
@@ -395,7 +384,7 @@ namespace OBROVIK.Common
                 else
                 {
                     string strSrc = iSize.ToString();
-                    return ConvertBytesToKB(
+                    return AddThousandsSeparators(
                         strSrc.Substring(0, strSrc.Length - 3))
                         + ',' + strSrc.Substring(strSrc.Length - 3);
                 }
@@ -419,8 +408,8 @@ namespace OBROVIK.Common
             if (iSpeed >= 1024)
             {
                 //使用MB为单位
-                float iKbSpeed = iSpeed / 1024.0F;
-                strRet = iKbSpeed.ToString("F2") + "MB/s";
+                float fMbSpeed = iSpeed / 1024.0F;
+                strRet = fMbSpeed.ToString("F2") + "MB/s";
             }
             else
             {
@@ -437,11 +426,11 @@ namespace OBROVIK.Common
         /// <returns>加密以后的MD5结果</returns>
         public static string GetMD5(string myString)
         {
-            System.Security.Cryptography.MD5 x = new System.Security.Cryptography.MD5CryptoServiceProvider();
+            System.Security.Cryptography.MD5 md5 = new System.Security.Cryptography.MD5CryptoServiceProvider();
             // This hashes the UTF-16LE bytes of the text, so the result differs from an MD5 of the
             // same text in UTF-8.
             byte[] fromData = System.Text.Encoding.Unicode.GetBytes(myString);
-            byte[] targetData = x.ComputeHash(fromData);
+            byte[] targetData = md5.ComputeHash(fromData);
             string byte2String = null;
             for (int i = 0; i < targetData.Length; i++)
             {

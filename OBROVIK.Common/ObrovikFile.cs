@@ -9,8 +9,6 @@ namespace OBROVIK.Common
 {
     public class ObrovikFile
     {
-        FileInfo fi = new FileInfo(@"E:\text.txt");
-
         /// <summary>
         /// 获取文件内容
         /// </summary>
@@ -471,23 +469,23 @@ namespace OBROVIK.Common
             {
                 if (openFileDialog.ShowDialog() == DialogResult.OK)
                 {
-                    Stream Stream;
+                    Stream stream;
 
                     // OpenFile opens only the first selected name, so the check covers that file
                     // alone; the other names are added without being opened.
-                    if ((Stream = openFileDialog.OpenFile()) != null)
+                    if ((stream = openFileDialog.OpenFile()) != null)
                     {
                         for (int i = 0; i < openFileDialog.FileNames.Length; ++i)
                         {
                             if (openFileDialog.FileNames[i].Length == 0) continue;
 
-                            files.Add(openFileDialog.FileNames[i].ToString());
+                            files.Add(openFileDialog.FileNames[i]);
                         }
 
                         // The stream from OpenFile belongs to the first selected file and is
                         // opened only to prove it can be read; it is closed here, but an exception
                         // in the loop skips this close.
-                        Stream.Close();
+                        stream.Close();
                     }
                 }
             }
@@ -514,27 +512,25 @@ namespace OBROVIK.Common
             try
             {
 
-                string subItem = "";
-                bool bSystemDir = false;
-                string[] subDires = Directory.GetDirectories(path);
-                foreach (string subDir in subDires)
+                bool bReparsePoint = false;
+                string[] subDirs = Directory.GetDirectories(path);
+                foreach (string subDir in subDirs)
                 {
-                    subItem = subDir;
-                    bSystemDir = false;
+                    bReparsePoint = false;
 
-                    DirectoryInfo dir = new DirectoryInfo(subItem);
+                    DirectoryInfo dir = new DirectoryInfo(subDir);
                     // Reparse points such as junctions and symbolic links are not followed, which
                     // keeps the recursion from looping through a link back into a parent folder.
                     if ((dir.Attributes & FileAttributes.ReparsePoint) == FileAttributes.ReparsePoint)
                     {
-                        bSystemDir = true;
+                        bReparsePoint = true;
                     }
 
-                    if (!bSystemDir)
+                    if (!bReparsePoint)
                     {
                         // Subfolders are walked before this folder's own files, so deeper files
                         // land in the list ahead of the files sitting directly in path.
-                        ParseDirectory(ref files, subItem, filter);
+                        ParseDirectory(ref files, subDir, filter);
                         // DoEvents lets the form keep repainting during a long scan, but it also
                         // lets other UI events run inside this recursion.
                         Application.DoEvents();

@@ -29,11 +29,9 @@ namespace OBROVIK.Common
             // The text is laid out within the given size, so wrapping and clipping follow it.
             RectangleF rect = new RectangleF(0, 0, size.Width, size.Height);
             CharacterRange[] ranges = { new CharacterRange(0, text.Length) };
-            Region[] regions = new Region[1];
-
             format.SetMeasurableCharacterRanges(ranges);
 
-            regions = graphics.MeasureCharacterRanges(text, font, rect, format);
+            Region[] regions = graphics.MeasureCharacterRanges(text, font, rect, format);
             System.Drawing.RectangleF measureRect = regions[0].GetBounds(graphics);
             regions[0].Dispose();
             format.Dispose();
