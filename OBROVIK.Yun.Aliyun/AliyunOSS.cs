@@ -168,7 +168,6 @@ namespace OBROVIK.Yun.Aliyun
 
                     foreach (var summary in result.ObjectSummaries)
                     {
-                        _ObjectInfo objectTempInfo = new _ObjectInfo();
                         // Cuts the prefix off the key. An empty remainder is the prefix's own
                         // folder placeholder object, so it is neither counted nor sized.
                         string strFolder = ObrovikApi.GetRightSubstring(summary.Key, summary.Key.Length - remotePath.Length);
@@ -176,12 +175,6 @@ namespace OBROVIK.Yun.Aliyun
                         {
                             continue;
                         }
-                        objectTempInfo.Key = strFolder;
-                        objectTempInfo.Size = summary.Size;
-                        objectTempInfo.LastModified = summary.LastModified;
-                        objectTempInfo.BucketName = summary.BucketName;
-                        objectTempInfo.ETag = summary.ETag;
-
                         iSize = iSize + summary.Size;
                         iCount = iCount + 1;
                     }
@@ -350,10 +343,10 @@ namespace OBROVIK.Yun.Aliyun
                     long iOSSLen = 0;
                     string ObjectType = "";
                     bool bOss = GetObjectInfo(bucketName, remotePath, ref md5OSS, ref iOSSLen, ref ObjectType);
-                    FileStream requestTemp = null;
+                    FileStream fileStream = null;
                     try
                     {
-                        requestTemp = File.Open(localPath, FileMode.Open, FileAccess.Read);
+                        fileStream = File.Open(localPath, FileMode.Open, FileAccess.Read);
                     }
                     catch (Exception ex)
                     {
@@ -368,7 +361,7 @@ namespace OBROVIK.Yun.Aliyun
                         {
                             // Reads the whole stream to hash it. PutObjectRequest is then built on
                             // this same stream.
-                            Md5Local = OssUtils.ComputeContentMd5(requestTemp, requestTemp.Length);
+                            Md5Local = OssUtils.ComputeContentMd5(fileStream, fileStream.Length);
                         }
                         catch (Exception)
                         {
@@ -381,8 +374,8 @@ namespace OBROVIK.Yun.Aliyun
                         {
                             if (md5OSS.Length != 0)
                             {
-                                requestTemp.Close();
-                                requestTemp.Dispose();
+                                fileStream.Close();
+                                fileStream.Dispose();
                                 SetRetStatus(ETransStatus.eSucc);
                                 return "same";
                             }
@@ -390,12 +383,12 @@ namespace OBROVIK.Yun.Aliyun
 
                         // When the server holds no MD5, equal length is taken as proof that the
                         // file is already uploaded.
-                        if (iOSSLen == requestTemp.Length)
+                        if (iOSSLen == fileStream.Length)
                         {
                             if (md5OSS.Length == 0)
                             {
-                                requestTemp.Close();
-                                requestTemp.Dispose();
+                                fileStream.Close();
+                                fileStream.Dispose();
                                 SetRetStatus(ETransStatus.eSucc);
                                 return "same";
                             }
@@ -405,17 +398,17 @@ namespace OBROVIK.Yun.Aliyun
                     // Clears the resumable flag so the shared up-progress callback uses the SDK's
                     // own percent for this single-shot upload.
                     m_bResumeUpFlag = false;
-                    var requestTemp1 = new PutObjectRequest(bucketName, remotePath, requestTemp);
-                    requestTemp1.StreamTransferProgress += streamProgressCallback_up;
+                    var putRequest = new PutObjectRequest(bucketName, remotePath, fileStream);
+                    putRequest.StreamTransferProgress += streamProgressCallback_up;
 
                     try
                     {
-                        client.PutObject(requestTemp1);
+                        client.PutObject(putRequest);
                     }
                     finally
                     {
-                        requestTemp.Close();
-                        requestTemp.Dispose();
+                        fileStream.Close();
+                        fileStream.Dispose();
                     }
                     strRet = "";
                     SetRetStatus(ETransStatus.eSucc);
@@ -484,7 +477,6 @@ namespace OBROVIK.Yun.Aliyun
                                 continue;
                             }
 
-                            string strDestKeyName = strSrcKey;
                             // Local path = localPath + "\" + key remainder, with slashes turned into
                             // backslashes. For example, localPath "D:\dl", prefix "x/", key
                             // "x/a/b.txt" give "D:\dl\a\b.txt".
@@ -508,7 +500,7 @@ namespace OBROVIK.Yun.Aliyun
                             else
                             {
                                 // A failed file's error is kept and returned, while the other files still go.
-                                string strTemp = DownloadObject(bucketName, strDestKeyName, strLocalFileName);
+                                string strTemp = DownloadObject(bucketName, strSrcKey, strLocalFileName);
                                 if (strTemp.Length != 0 && strTemp != "same")
                                 {
                                     strRet = strTemp;
@@ -652,9 +644,6 @@ namespace OBROVIK.Yun.Aliyun
                 {
                     ObrovikFile.CreateDirTree(dir);
                 }
-                // This line has no effect on the path used below, because only localPath is
-                // opened.
-                dir = dir.Replace(@"\\", @"\");
                 #endregion
 
                 bool bResume = false;
@@ -663,9 +652,9 @@ namespace OBROVIK.Yun.Aliyun
                     //断点续传
                     bResume = true;
                 }
-                GetObjectRequest requestTemp = new GetObjectRequest(bucketName, remotePath);
+                GetObjectRequest getRequest = new GetObjectRequest(bucketName, remotePath);
                 SetCurrFilename(remotePath);
-                requestTemp.StreamTransferProgress += streamProgressCallback_down;
+                getRequest.StreamTransferProgress += streamProgressCallback_down;
                 if (bResume)
                 {
                     // The checkpoint is written before any data arrives, so an interrupted run
@@ -678,8 +667,8 @@ namespace OBROVIK.Yun.Aliyun
                     // The range is inclusive, so the end is length - 1. It starts at the bytes
                     // already on disk. For example, a 10,000,000-byte object with 6,000,000 bytes
                     // local requests 6,000,000 to 9,999,999.
-                    requestTemp.SetRange(fs.Length, iOSSLen - 1);
-                    var objectTemp = client.GetObject(requestTemp);
+                    getRequest.SetRange(fs.Length, iOSSLen - 1);
+                    var objectTemp = client.GetObject(getRequest);
                     // Bytes already on disk before this request. The down-progress callback adds
                     // the request's transferred bytes to this to get the whole-file percent.
                     m_iTransedSize_down = fs.Length;
@@ -736,7 +725,7 @@ namespace OBROVIK.Yun.Aliyun
                     m_iTotalSize_down = iOSSLen;
                     m_iTransedSize_down = 0;
 
-                    var objectTemp = client.GetObject(requestTemp);
+                    var objectTemp = client.GetObject(getRequest);
                     var fs = File.Open(localPath, FileMode.OpenOrCreate);
                     using (var stream = objectTemp.Content)
                     {
@@ -807,10 +796,10 @@ namespace OBROVIK.Yun.Aliyun
             string ObjectType = "";
             long iNextPos = 0;
             bool bOss = GetObjectInfo(bucketName, remotePath, ref md5OSS, ref iOSSLen, ref ObjectType);
-            FileStream requestTemp1 = null;
+            FileStream fileStream = null;
             try
             {
-                requestTemp1 = File.Open(localPath, FileMode.Open, FileAccess.Read);
+                fileStream = File.Open(localPath, FileMode.Open, FileAccess.Read);
             }
             catch (Exception ex)
             {
@@ -829,11 +818,11 @@ namespace OBROVIK.Yun.Aliyun
                 {
                     try
                     {
-                        string Md5Local = OssUtils.ComputeContentMd5(requestTemp1, requestTemp1.Length);
+                        string Md5Local = OssUtils.ComputeContentMd5(fileStream, fileStream.Length);
                         if (md5OSS == Md5Local && Md5Local.Length != 0)
                         {
-                            requestTemp1.Close();
-                            requestTemp1.Dispose();
+                            fileStream.Close();
+                            fileStream.Dispose();
                             SetRetStatus(ETransStatus.eSucc);
                             return "same";
                         }
@@ -841,8 +830,8 @@ namespace OBROVIK.Yun.Aliyun
                     catch (Exception) { }
                     if (md5OSS.Length == 0 && iLocalLen == iOSSLen)
                     {
-                        requestTemp1.Close();
-                        requestTemp1.Dispose();
+                        fileStream.Close();
+                        fileStream.Dispose();
                         SetRetStatus(ETransStatus.eSucc);
                         return "same";
                     }
@@ -851,8 +840,8 @@ namespace OBROVIK.Yun.Aliyun
                 {
                     if (iOSSLen == iLocalLen)
                     {
-                        requestTemp1.Close();
-                        requestTemp1.Dispose();
+                        fileStream.Close();
+                        fileStream.Dispose();
                         SetRetStatus(ETransStatus.eSucc);
                         return "same";
                     }
@@ -911,8 +900,8 @@ namespace OBROVIK.Yun.Aliyun
                     if (GlobalOSS.m_TransStatus == GlobalOSS.TransStatus.bStoping
                        || GlobalOSS.m_TransStatus == GlobalOSS.TransStatus.bStoped)
                     {
-                        requestTemp1.Close();
-                        requestTemp1.Dispose();
+                        fileStream.Close();
+                        fileStream.Dispose();
                         strRet = "手动中断";
                         System.IO.File.Delete(strCheckPointTempFile);
                         SetRetStatus(ETransStatus.ePaused);
@@ -923,8 +912,8 @@ namespace OBROVIK.Yun.Aliyun
                     if (GlobalOSS.m_TransStatus == GlobalOSS.TransStatus.bPausing
                         || GlobalOSS.m_TransStatus == GlobalOSS.TransStatus.bPaused)
                     {
-                        requestTemp1.Close();
-                        requestTemp1.Dispose();
+                        fileStream.Close();
+                        fileStream.Dispose();
                         strRet = "手动暂停";
                         SetRetStatus(ETransStatus.ePaused);
                         SetCurrFilename("");
@@ -935,25 +924,25 @@ namespace OBROVIK.Yun.Aliyun
                     var input = new byte[iCurPosLen];
                     // The file is seeked every round, because the next position comes from the
                     // server's reply and not from the local read cursor.
-                    requestTemp1.Seek(iNextPos, SeekOrigin.Begin);
+                    fileStream.Seek(iNextPos, SeekOrigin.Begin);
                     // The return value of Read is not checked. The chunk is sent at its requested
                     // length.
-                    requestTemp1.Read(input, 0, iCurPosLen);
+                    fileStream.Read(input, 0, iCurPosLen);
 
                     // Create a MemoryStream object.
                     MemoryStream memStream = new MemoryStream(input);
 
-                    AppendObjectRequest requestTemp = new AppendObjectRequest(bucketName, remotePath);
+                    AppendObjectRequest appendRequest = new AppendObjectRequest(bucketName, remotePath);
 
-                    requestTemp.ObjectMetadata = new ObjectMetadata();
-                    requestTemp.Content = memStream;
-                    requestTemp.Position = iNextPos;
+                    appendRequest.ObjectMetadata = new ObjectMetadata();
+                    appendRequest.Content = memStream;
+                    appendRequest.Position = iNextPos;
 
                     // Bytes already stored remotely before this chunk. The up-progress callback
                     // adds the chunk's transferred bytes to this.
                     m_iTransedSize_up = iNextPos;
-                    requestTemp.StreamTransferProgress += streamProgressCallback_up;
-                    var result = client.AppendObject(requestTemp);
+                    appendRequest.StreamTransferProgress += streamProgressCallback_up;
+                    var result = client.AppendObject(appendRequest);
 
                     // The server's NextAppendPosition drives the loop, so the local offset always
                     // follows what was actually stored.
@@ -976,8 +965,8 @@ namespace OBROVIK.Yun.Aliyun
                 }
 
                 m_bResumeUpFlag = false;
-                requestTemp1.Close();
-                requestTemp1.Dispose();
+                fileStream.Close();
+                fileStream.Dispose();
 
                 SetCurrFilename("");
                 //删除临时文件
@@ -991,8 +980,8 @@ namespace OBROVIK.Yun.Aliyun
             }
             catch (Exception e)
             {
-                requestTemp1.Close();
-                requestTemp1.Dispose();
+                fileStream.Close();
+                fileStream.Dispose();
                 SetRetStatus(ETransStatus.eFail);
                 strRet = e.Message;
             }
@@ -1011,9 +1000,9 @@ namespace OBROVIK.Yun.Aliyun
 
             try
             {
-                System.IO.FileStream requestTemp = System.IO.File.Open(strFile, System.IO.FileMode.Open);
-                strRet = OssUtils.ComputeContentMd5(requestTemp, requestTemp.Length);
-                requestTemp.Close();
+                System.IO.FileStream fileStream = System.IO.File.Open(strFile, System.IO.FileMode.Open);
+                strRet = OssUtils.ComputeContentMd5(fileStream, fileStream.Length);
+                fileStream.Close();
             }
             catch 
             {
@@ -1030,7 +1019,7 @@ namespace OBROVIK.Yun.Aliyun
         {
             strMd5 = "";
             iSize = 0;
-            bool isFlag = false;
+            bool bFound = false;
             try
             {
                 var metadata = client.GetObjectMetadata(bucketName, remotePath);
@@ -1042,12 +1031,12 @@ namespace OBROVIK.Yun.Aliyun
                 iSize = metadata.ContentLength;
                 ObjectType = metadata.ObjectType;
 
-                isFlag = true;
+                bFound = true;
             }
             catch (OssException) { }
             catch (Exception) { }
 
-            return isFlag;
+            return bFound;
         }
 
 
@@ -1165,8 +1154,7 @@ namespace OBROVIK.Yun.Aliyun
         {
             try
             {
-                bool exist = client.DoesObjectExist(bucketName, remotePath);
-                return exist;
+                return client.DoesObjectExist(bucketName, remotePath);
             }
             catch (OssException) { return false; }
             catch (Exception) { return false; }
@@ -1442,9 +1430,9 @@ namespace OBROVIK.Yun.Aliyun
                 nextKeyMarker = result.NextKeyMarker;
                 nextUploadIdMarker = result.NextUploadIdMarker;
 
-                foreach (var UploadId in uploadList.Keys)
+                foreach (var uploadId in uploadList.Keys)
                 {
-                    client.AbortMultipartUpload(new AbortMultipartUploadRequest(bucketName, uploadList[UploadId], UploadId));
+                    client.AbortMultipartUpload(new AbortMultipartUploadRequest(bucketName, uploadList[uploadId], uploadId));
                 }
 
                 uploadList.Clear();
@@ -1619,8 +1607,7 @@ namespace OBROVIK.Yun.Aliyun
             {
                 return m_Progress;
             }
-            ProgressArgs args = new ProgressArgs();
-            return args;
+            return new ProgressArgs();
         }
 
         /// <summary>
@@ -1654,9 +1641,9 @@ namespace OBROVIK.Yun.Aliyun
                     this.m_TransferredBytes_up = 0;
                 }
 
-                long currentMsec = ObrovikApi.GetCurrSeconds();
+                long currentSeconds = ObrovikApi.GetCurrSeconds();
                 m_TransferredBytes_up += args.IncrementTransferred;
-                long elapsedSeconds = currentMsec - m_TransferredSeconds_up;
+                long elapsedSeconds = currentSeconds - m_TransferredSeconds_up;
                 if (elapsedSeconds > 0)
                 {
                     // Speed in KB per second. Bytes are summed until at least one whole second has
@@ -1664,7 +1651,7 @@ namespace OBROVIK.Yun.Aliyun
                     // over 2 seconds gives 1,000.
                     m_iSpeed_up = m_TransferredBytes_up / elapsedSeconds / 1024;
                     m_TransferredBytes_up = 0;
-                    m_TransferredSeconds_up = currentMsec;
+                    m_TransferredSeconds_up = currentSeconds;
                 }
                 _arg.SpeedKB_up = m_iSpeed_up;
 
@@ -1717,16 +1704,16 @@ namespace OBROVIK.Yun.Aliyun
                     }
 
                     m_Progress.fileName = m_strCurrFilename;
-                    long currentMsec = ObrovikApi.GetCurrSeconds();
+                    long currentSeconds = ObrovikApi.GetCurrSeconds();
 
                     m_TransferredBytes_down += args.IncrementTransferred;
-                    long elapsedSeconds = currentMsec - m_TransferredSeconds_down;
+                    long elapsedSeconds = currentSeconds - m_TransferredSeconds_down;
                     if (elapsedSeconds > 0)
                     {
                         m_iSpeed_down = m_TransferredBytes_down / elapsedSeconds / 1024;
                         m_TransferredBytes_down = 0;
 
-                        m_TransferredSeconds_down = currentMsec;
+                        m_TransferredSeconds_down = currentSeconds;
                     }
                     m_Progress.SpeedKB_down = m_iSpeed_down;
                 }
