@@ -183,23 +183,12 @@ namespace OBROVIK.Yun.Aliyun
             string downloadHost = "oss.aliyuncs.com" ;
     
 
-            bool bInner = false ;
-            if (m_bInnerServer)
-            {
-                bInner = true;
-            }
-            else 
-            {
-                bInner = false;
-            }
-
-
             int iNum = m_buckets.Count;
             for(int i=0;i< iNum; i ++ )
             {
                 if( strBucket == m_buckets[i].Name )
                 {
-                    if (bInner)
+                    if (m_bInnerServer)
                     {
                         downloadHost = m_buckets[i].Location + "-internal.aliyuncs.com";
                     }

@@ -18,8 +18,7 @@ namespace OBROVIK.Yun.Aliyun
         }
         public string GetSysAccessKeyId()
         {
-            string _val = IniEditer.GetIniKeys(m_IniPath, "System", "AccessKeyId");
-            return _val;
+            return IniEditer.GetIniKeys(m_IniPath, "System", "AccessKeyId");
         }
         public void SetSysAccessKeyId( string strValue )
         {
@@ -61,8 +60,7 @@ namespace OBROVIK.Yun.Aliyun
 
         public string GetSysRecordPass()
         {
-            string _val = IniEditer.GetIniKeys(m_IniPath, "System", "RecordPass");
-            return _val;
+            return IniEditer.GetIniKeys(m_IniPath, "System", "RecordPass");
         }
         public void SetSysRecordPass(string strValue)
         {
@@ -71,8 +69,7 @@ namespace OBROVIK.Yun.Aliyun
 
         public string GetSysInnerServer()
         {
-            string _val = IniEditer.GetIniKeys(m_IniPath, "System", "InnerServer");        
-            return _val;
+            return IniEditer.GetIniKeys(m_IniPath, "System", "InnerServer");
         }
         public void SetSysInnerServer(string strValue)
         {
@@ -81,8 +78,7 @@ namespace OBROVIK.Yun.Aliyun
 
         public string GetSysSetupTime()
         {
-            string _val = IniEditer.GetIniKeys(m_IniPath, "System", "SetupTime");
-            return _val;
+            return IniEditer.GetIniKeys(m_IniPath, "System", "SetupTime");
         }
         public void SetSysSetupTime(string strValue)
         {
@@ -91,8 +87,7 @@ namespace OBROVIK.Yun.Aliyun
 
         public string GetSysLeftCount()
         {
-            string _val = IniEditer.GetIniKeys(m_IniPath, "System", "LeftCount");
-            return _val;
+            return IniEditer.GetIniKeys(m_IniPath, "System", "LeftCount");
         }
         public void SetSysLeftCount(string strValue)
         {
@@ -102,8 +97,7 @@ namespace OBROVIK.Yun.Aliyun
 
         public string GetSysLastBucket()
         {
-            string _val = IniEditer.GetIniKeys(m_IniPath, "System", "LastBucket");
-            return _val;
+            return IniEditer.GetIniKeys(m_IniPath, "System", "LastBucket");
         }
         public void SetSysLastBucket(string strValue)
         {
@@ -112,8 +106,7 @@ namespace OBROVIK.Yun.Aliyun
 
         public string GetSysLastTime()
         {
-            string _val = IniEditer.GetIniKeys(m_IniPath, "System", "LastTime");
-            return _val;
+            return IniEditer.GetIniKeys(m_IniPath, "System", "LastTime");
         }
         public void SetSysLastTime(string strValue)
         {
@@ -123,8 +116,7 @@ namespace OBROVIK.Yun.Aliyun
 
         public string GetSysAutoRun()
         {
-            string _val = IniEditer.GetIniKeys(m_IniPath, "System", "AutoRun");
-            return _val;
+            return IniEditer.GetIniKeys(m_IniPath, "System", "AutoRun");
         }
         public void SetSysAutoRun(string strValue)
         {
@@ -133,8 +125,7 @@ namespace OBROVIK.Yun.Aliyun
 
         public string GetSysMaxThread()
         {
-            string _val = IniEditer.GetIniKeys(m_IniPath, "System", "MaxThread");
-            return _val;
+            return IniEditer.GetIniKeys(m_IniPath, "System", "MaxThread");
         }
         public void SetSysMaxThread(string strValue)
         {
@@ -143,8 +134,7 @@ namespace OBROVIK.Yun.Aliyun
 
         public string GetSysRecordSuccLog()
         {
-            string _val = IniEditer.GetIniKeys(m_IniPath, "System", "RecordSuccLog");
-            return _val;
+            return IniEditer.GetIniKeys(m_IniPath, "System", "RecordSuccLog");
         }
         public void SetSysRecordSuccLog(string strValue)
         {
@@ -152,8 +142,7 @@ namespace OBROVIK.Yun.Aliyun
         }
         public string GetSysRecordFailLog()
         {
-            string _val = IniEditer.GetIniKeys(m_IniPath, "System", "RecordFailLog");
-            return _val;
+            return IniEditer.GetIniKeys(m_IniPath, "System", "RecordFailLog");
         }
         public void SetSysRecordFailLog(string strValue)
         {
@@ -162,8 +151,7 @@ namespace OBROVIK.Yun.Aliyun
 
         public string GetSysDownPath()
         {
-            string _val = IniEditer.GetIniKeys(m_IniPath, "System", "DownPath");
-            return _val;
+            return IniEditer.GetIniKeys(m_IniPath, "System", "DownPath");
         }
         public void SetSysDownPath(string strValue)
         {
@@ -172,8 +160,7 @@ namespace OBROVIK.Yun.Aliyun
 
         public string GetSysShowDisk()
         {
-            string _val = IniEditer.GetIniKeys(m_IniPath, "System", "ShowDisk");
-            return _val;
+            return IniEditer.GetIniKeys(m_IniPath, "System", "ShowDisk");
         }
         public void SetSysShowDisk(string strValue)
         {
@@ -182,8 +169,7 @@ namespace OBROVIK.Yun.Aliyun
 
         public string GetSysShowPanel()
         {
-            string _val = IniEditer.GetIniKeys(m_IniPath, "System", "ShowPanel");
-            return _val;
+            return IniEditer.GetIniKeys(m_IniPath, "System", "ShowPanel");
         }
         public void SetSysShowPanel(string strValue)
         {
@@ -192,8 +178,7 @@ namespace OBROVIK.Yun.Aliyun
 
         public string GetSysFormState()
         {
-            string _val = IniEditer.GetIniKeys(m_IniPath, "System", "FormState");
-            return _val;
+            return IniEditer.GetIniKeys(m_IniPath, "System", "FormState");
         }
         public void SetSysFormState(string strValue)
         {
@@ -202,8 +187,7 @@ namespace OBROVIK.Yun.Aliyun
 
         public string GetSysNewVerAlert()
         {
-            string _val = IniEditer.GetIniKeys(m_IniPath, "System", "NewVerAlert");
-            return _val;
+            return IniEditer.GetIniKeys(m_IniPath, "System", "NewVerAlert");
         }
         public void SetSysNewVerAlert(string strValue)
         {
@@ -212,8 +196,7 @@ namespace OBROVIK.Yun.Aliyun
 
         public string GetSysMaxTransFile()
         {
-            string _val = IniEditer.GetIniKeys(m_IniPath, "System", "MaxTransFile");
-            return _val;
+            return IniEditer.GetIniKeys(m_IniPath, "System", "MaxTransFile");
         }
         public void SetSysMaxTransFile(string strValue)
         {
@@ -229,8 +212,7 @@ namespace OBROVIK.Yun.Aliyun
         {
             if (strBucket.Length == 0)
                 return "";
-            string _val = IniEditer.GetIniKeys(m_IniPath, strBucket, "TotalSize");
-            return _val;
+            return IniEditer.GetIniKeys(m_IniPath, strBucket, "TotalSize");
         }
         public void SetBucketTotalSize(string strBucket, string strValue)
         {
@@ -246,8 +228,7 @@ namespace OBROVIK.Yun.Aliyun
         {
             if (strBucket.Length == 0)
                 return "";
-            string _val = IniEditer.GetIniKeys(m_IniPath, strBucket, "TotalCount");
-            return _val;
+            return IniEditer.GetIniKeys(m_IniPath, strBucket, "TotalCount");
         }
         public void SetBucketTotalCount(string strBucket, string strValue)
         {
@@ -263,8 +244,7 @@ namespace OBROVIK.Yun.Aliyun
         {
             if (strBucket.Length == 0)
                 return "";
-            string _val = IniEditer.GetIniKeys(m_IniPath, strBucket, "SizeTime");
-            return _val;
+            return IniEditer.GetIniKeys(m_IniPath, strBucket, "SizeTime");
         }
         public void SetBucketSizeTime(string strBucket, string strValue)
         {
