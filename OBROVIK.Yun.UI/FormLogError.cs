@@ -71,7 +71,7 @@ namespace OBROVIK.Yun.UI
             // A 1-pixel-wide, 16-pixel-high image list makes every row at least 16 pixels tall
             // without reserving visible icon space.
             ImageList list = new ImageList();
-            list.ImageSize = new Size(1, 0x10);
+            list.ImageSize = new Size(1, 16);
             this.listViewLog.SmallImageList = list;
             this.listViewLog.Items.Clear();
         }
@@ -102,16 +102,15 @@ namespace OBROVIK.Yun.UI
             {
                 if (this.listViewLog.FocusedItem != null)
                 {
-                    string str = this.listViewLog.FocusedItem.SubItems[this.m_iBucket].Text;
-                    string size = this.listViewLog.FocusedItem.SubItems[this.m_iSize].Text;
-                    string str2 = this.listViewLog.FocusedItem.SubItems[this.m_iUpOrDown].Text;
-                    string str3 = this.listViewLog.FocusedItem.SubItems[this.m_iUsetime].Text;
-                    string str4 = this.listViewLog.FocusedItem.SubItems[this.m_iSrcFile].Text;
-                    string str5 = this.listViewLog.FocusedItem.SubItems[this.m_iDstFile].Text;
-                    string str6 = this.listViewLog.FocusedItem.SubItems[this.m_iNote].Text;
-                    string str7 = this.listViewLog.FocusedItem.SubItems[this.m_iSucc].Text;
-                    string str8 = this.listViewLog.FocusedItem.SubItems[this.m_iTime].Text;
-                    string mainText = $"Bucket名：{str}\n方式：{str2}\n源文件：{str4}\n目标文件：{str5}\n耗时：{str3}\n结果：{str7}\n时间：{str8}\n\n备注：{str6}";
+                    string strBucket = this.listViewLog.FocusedItem.SubItems[this.m_iBucket].Text;
+                    string strUpOrDown = this.listViewLog.FocusedItem.SubItems[this.m_iUpOrDown].Text;
+                    string strUsetime = this.listViewLog.FocusedItem.SubItems[this.m_iUsetime].Text;
+                    string strSrcFile = this.listViewLog.FocusedItem.SubItems[this.m_iSrcFile].Text;
+                    string strDstFile = this.listViewLog.FocusedItem.SubItems[this.m_iDstFile].Text;
+                    string strNote = this.listViewLog.FocusedItem.SubItems[this.m_iNote].Text;
+                    string strSucc = this.listViewLog.FocusedItem.SubItems[this.m_iSucc].Text;
+                    string strTime = this.listViewLog.FocusedItem.SubItems[this.m_iTime].Text;
+                    string mainText = $"Bucket名：{strBucket}\n方式：{strUpOrDown}\n源文件：{strSrcFile}\n目标文件：{strDstFile}\n耗时：{strUsetime}\n结果：{strSucc}\n时间：{strTime}\n\n备注：{strNote}";
                     MessageBoxEx.Show(this, mainText, "青松", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }
             }
@@ -125,16 +124,16 @@ namespace OBROVIK.Yun.UI
                 {
                     // Only upload and download rows open anything. Any other direction, such as a
                     // deletion, is ignored.
-                    string text = this.listViewLog.FocusedItem.SubItems[this.m_iUpOrDown].Text;
-                    if (text == "上传")
+                    string strUpOrDown = this.listViewLog.FocusedItem.SubItems[this.m_iUpOrDown].Text;
+                    if (strUpOrDown == "上传")
                     {
                         string path = this.listViewLog.FocusedItem.SubItems[this.m_iSrcFile].Text;
                         ObrovikFile.ApiOpenExplorer(path);
                     }
-                    else if (text == "下载")
+                    else if (strUpOrDown == "下载")
                     {
-                        string file = this.listViewLog.FocusedItem.SubItems[this.m_iSrcFile].Text;
-                        ObrovikFile.ApiOpenExplorer(file);
+                        string strFile = this.listViewLog.FocusedItem.SubItems[this.m_iSrcFile].Text;
+                        ObrovikFile.ApiOpenExplorer(strFile);
                     }
                 }
             }
@@ -146,16 +145,16 @@ namespace OBROVIK.Yun.UI
             {
                 if (this.listViewLog.FocusedItem != null)
                 {
-                    string text = this.listViewLog.FocusedItem.SubItems[this.m_iUpOrDown].Text;
-                    if (text == "上传")
+                    string strUpOrDown = this.listViewLog.FocusedItem.SubItems[this.m_iUpOrDown].Text;
+                    if (strUpOrDown == "上传")
                     {
                         string filename = this.listViewLog.FocusedItem.SubItems[this.m_iSrcFile].Text;
                         ObrovikFile.ApiOpenTxtFile(filename);
                     }
-                    else if (text == "下载")
+                    else if (strUpOrDown == "下载")
                     {
-                        string str3 = this.listViewLog.FocusedItem.SubItems[this.m_iSrcFile].Text;
-                        ObrovikFile.ApiOpenTxtFile(str3);
+                        string strFile = this.listViewLog.FocusedItem.SubItems[this.m_iSrcFile].Text;
+                        ObrovikFile.ApiOpenTxtFile(strFile);
                     }
                 }
             }
@@ -173,17 +172,16 @@ namespace OBROVIK.Yun.UI
         {
             // The log name is "oss_" plus the transfer list's date picker text plus ".log". The
             // picker's display format must match how log files are named, or no file is found.
-            string text = this._formTransList.dateTimePicker.Text;
-            string str2 = ObrovikApi.GetCurrWorkingDir() + @"log\oss\oss_" + text + ".log";
-            if (ObrovikFile.IsFileExists(str2))
+            string strDate = this._formTransList.dateTimePicker.Text;
+            string strLogFile = ObrovikApi.GetCurrWorkingDir() + @"log\oss\oss_" + strDate + ".log";
+            if (ObrovikFile.IsFileExists(strLogFile))
             {
-                object[] objArray1 = new object[] { "确定要删除日志文件：", str2, " 吗？" };
-                string msg = string.Concat(objArray1);
+                string msg = "确定要删除日志文件：" + strLogFile + " 吗？";
                 if (MessageBoxEx.Show(this, msg, "青松", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
                     try
                     {
-                        File.Delete(str2);
+                        File.Delete(strLogFile);
                     }
                     catch (Exception exception)
                     {
@@ -211,18 +209,18 @@ namespace OBROVIK.Yun.UI
                 // Selected rows are greyed while the confirmation is open. This color is kept to
                 // restore them afterwards.
                 Color backColor = this.listViewLog.BackColor;
-                int num = 0;
+                int iSelected = 0;
                 for (int i = 0; i < this.listViewLog.Items.Count; i++)
                 {
                     if (this.listViewLog.Items[i].Selected)
                     {
-                        num++;
+                        iSelected++;
                         this.listViewLog.Items[i].BackColor = Color.Gray;
                     }
                 }
-                if (num != 0)
+                if (iSelected != 0)
                 {
-                    string msg = "确定重传失败的 " + num + " 个项目吗？";
+                    string msg = "确定重传失败的 " + iSelected + " 个项目吗？";
                     if (MessageBoxEx.Show(this, msg, "青松", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
                     {
                         // On cancel, every row is reset to the saved color, not only the selected
@@ -242,26 +240,26 @@ namespace OBROVIK.Yun.UI
                             {
                                 this.listViewLog.Items[k].BackColor = backColor;
                                 string bucketName = this.listViewLog.Items[k].SubItems[this.m_iBucket].Text;
-                                string str4 = this.listViewLog.Items[k].SubItems[this.m_iUpOrDown].Text;
+                                string strUpOrDown = this.listViewLog.Items[k].SubItems[this.m_iUpOrDown].Text;
                                 string localPath = this.listViewLog.Items[k].SubItems[this.m_iSrcFile].Text;
                                 string remotePath = this.listViewLog.Items[k].SubItems[this.m_iDstFile].Text;
                                 // A row whose direction matches none of the three cases is still
                                 // queued, with only the bucket name set.
                                 CTransInfo transInfo = new CTransInfo();
                                 transInfo.bucketName = bucketName;
-                                if (str4 == "上传")
+                                if (strUpOrDown == "上传")
                                 {
                                     transInfo.localPath = localPath;
                                     transInfo.remotePath = remotePath;
                                     transInfo.transType = ETransType.Upload;
                                 }
-                                else if (str4 == "下载")
+                                else if (strUpOrDown == "下载")
                                 {
                                     transInfo.localPath = localPath;
                                     transInfo.remotePath = remotePath;
                                     transInfo.transType = ETransType.Download;
                                 }
-                                else if (str4 == "删除")
+                                else if (strUpOrDown == "删除")
                                 {
                                     // A deletion has no local file, so "-" fills the local path.
                                     transInfo.localPath = "-";
@@ -274,9 +272,9 @@ namespace OBROVIK.Yun.UI
                         // Entries are all queued before the main form is told to start
                         // transferring.
                         this._formMain.AlertStartTrans();
-                        this.labelShowAlert.Text = num + " 个文件加入到传输队列，请耐心等待。";
+                        this.labelShowAlert.Text = iSelected + " 个文件加入到传输队列，请耐心等待。";
                         this.labelShowAlert.Visible = true;
-                        // timerHideAlert runs every 2000 ms (0x7d0). Its handler turns it off, so
+                        // timerHideAlert runs every 2000 ms. Its handler turns it off, so
                         // the alert hides once, about two seconds later.
                         this.timerHideAlert.Enabled = true;
                     }
@@ -326,21 +324,20 @@ namespace OBROVIK.Yun.UI
             this.contextMenuStrip.SuspendLayout();
             base.SuspendLayout();
             this.listViewLog.AllowDrop = true;
-            ColumnHeader[] values = new ColumnHeader[] { this.columnHeaderTime, this.columnHeaderBucket, this.columnHeaderUpOrDown, this.columnHeaderSrcFile, this.columnHeaderDstFile, this.columnHeaderSize, this.columnHeaderSucc, this.columnHeaderUsetime, this.columnHeaderNote };
-            this.listViewLog.Columns.AddRange(values);
+            this.listViewLog.Columns.AddRange(new ColumnHeader[] { this.columnHeaderTime, this.columnHeaderBucket, this.columnHeaderUpOrDown, this.columnHeaderSrcFile, this.columnHeaderDstFile, this.columnHeaderSize, this.columnHeaderSucc, this.columnHeaderUsetime, this.columnHeaderNote });
             this.listViewLog.ContextMenuStrip = this.contextMenuStrip;
             this.listViewLog.ForeColor = Color.Maroon;
             this.listViewLog.FullRowSelect = true;
             this.listViewLog.GridLines = true;
             this.listViewLog.Location = new Point(3, 12);
             this.listViewLog.Name = "listViewLog";
-            this.listViewLog.Size = new Size(0x357, 0x210);
+            this.listViewLog.Size = new Size(855, 528);
             this.listViewLog.TabIndex = 2;
             this.listViewLog.UseCompatibleStateImageBehavior = false;
             this.listViewLog.View = View.Details;
             this.listViewLog.DoubleClick += new EventHandler(this.listViewLog_DoubleClick);
             this.columnHeaderTime.Text = "时间";
-            this.columnHeaderTime.Width = 0x88;
+            this.columnHeaderTime.Width = 136;
             this.columnHeaderBucket.Text = "Bucket";
             this.columnHeaderBucket.Width = 70;
             this.columnHeaderUpOrDown.Text = "方向";
@@ -358,58 +355,57 @@ namespace OBROVIK.Yun.UI
             this.columnHeaderUsetime.TextAlign = HorizontalAlignment.Center;
             this.columnHeaderNote.Text = "备注";
             this.columnHeaderNote.Width = 120;
-            ToolStripItem[] toolStripItemArray2 = new ToolStripItem[] { this.查看详情ToolStripMenuItem, this.toolStripMenuItem1, this.打开文件ToolStripMenuItem, this.打开文件路径ToolStripMenuItem, this.清理所有日志ToolStripMenuItem, this.toolStripMenuItem2, this.重传选中的失败任务ToolStripMenuItem, this.打开日志目录ToolStripMenuItem };
-            this.contextMenuStrip.Items.AddRange(toolStripItemArray2);
+            this.contextMenuStrip.Items.AddRange(new ToolStripItem[] { this.查看详情ToolStripMenuItem, this.toolStripMenuItem1, this.打开文件ToolStripMenuItem, this.打开文件路径ToolStripMenuItem, this.清理所有日志ToolStripMenuItem, this.toolStripMenuItem2, this.重传选中的失败任务ToolStripMenuItem, this.打开日志目录ToolStripMenuItem });
             this.contextMenuStrip.Name = "contextMenuStrip";
-            this.contextMenuStrip.Size = new Size(0xb3, 0x94);
+            this.contextMenuStrip.Size = new Size(179, 148);
             this.查看详情ToolStripMenuItem.Name = "查看详情ToolStripMenuItem";
-            this.查看详情ToolStripMenuItem.Size = new Size(0xb2, 0x16);
+            this.查看详情ToolStripMenuItem.Size = new Size(178, 22);
             this.查看详情ToolStripMenuItem.Text = "查看详情";
             this.查看详情ToolStripMenuItem.Click += new EventHandler(this.查看详情ToolStripMenuItem_Click);
             this.toolStripMenuItem1.Name = "toolStripMenuItem1";
-            this.toolStripMenuItem1.Size = new Size(0xaf, 6);
+            this.toolStripMenuItem1.Size = new Size(175, 6);
             this.打开文件ToolStripMenuItem.Name = "打开文件ToolStripMenuItem";
-            this.打开文件ToolStripMenuItem.Size = new Size(0xb2, 0x16);
+            this.打开文件ToolStripMenuItem.Size = new Size(178, 22);
             this.打开文件ToolStripMenuItem.Text = "打开文件";
             this.打开文件ToolStripMenuItem.Click += new EventHandler(this.打开文件ToolStripMenuItem_Click);
             this.打开文件路径ToolStripMenuItem.Name = "打开文件路径ToolStripMenuItem";
-            this.打开文件路径ToolStripMenuItem.Size = new Size(0xb2, 0x16);
+            this.打开文件路径ToolStripMenuItem.Size = new Size(178, 22);
             this.打开文件路径ToolStripMenuItem.Text = "打开文件路径";
             this.打开文件路径ToolStripMenuItem.Click += new EventHandler(this.打开文件路径ToolStripMenuItem_Click);
             this.清理所有日志ToolStripMenuItem.Name = "清理所有日志ToolStripMenuItem";
-            this.清理所有日志ToolStripMenuItem.Size = new Size(0xb2, 0x16);
+            this.清理所有日志ToolStripMenuItem.Size = new Size(178, 22);
             this.清理所有日志ToolStripMenuItem.Text = "清除当天日志";
             this.清理所有日志ToolStripMenuItem.Click += new EventHandler(this.清理所有日志ToolStripMenuItem_Click);
             this.toolStripMenuItem2.Name = "toolStripMenuItem2";
-            this.toolStripMenuItem2.Size = new Size(0xaf, 6);
+            this.toolStripMenuItem2.Size = new Size(175, 6);
             this.重传选中的失败任务ToolStripMenuItem.Name = "重传选中的失败任务ToolStripMenuItem";
-            this.重传选中的失败任务ToolStripMenuItem.Size = new Size(0xb2, 0x16);
+            this.重传选中的失败任务ToolStripMenuItem.Size = new Size(178, 22);
             this.重传选中的失败任务ToolStripMenuItem.Text = "重传选中的失败任务";
             this.重传选中的失败任务ToolStripMenuItem.Click += new EventHandler(this.重传选中的失败任务ToolStripMenuItem_Click);
             this.打开日志目录ToolStripMenuItem.Name = "打开日志目录ToolStripMenuItem";
-            this.打开日志目录ToolStripMenuItem.Size = new Size(0xb2, 0x16);
+            this.打开日志目录ToolStripMenuItem.Size = new Size(178, 22);
             this.打开日志目录ToolStripMenuItem.Text = "打开日志目录";
             this.打开日志目录ToolStripMenuItem.Click += new EventHandler(this.打开日志目录ToolStripMenuItem_Click);
             this.timerLog.Interval = 500;
             this.timerLog.Tick += new EventHandler(this.timerLog_Tick);
             this.labelShowAlert.AutoSize = true;
-            this.labelShowAlert.BackColor = Color.FromArgb(0xc0, 0xff, 0xc0);
+            this.labelShowAlert.BackColor = Color.FromArgb(192, 255, 192);
             this.labelShowAlert.BorderStyle = BorderStyle.FixedSingle;
-            this.labelShowAlert.Font = new Font("宋体", 10.5f, FontStyle.Regular, GraphicsUnit.Point, 0x86);
+            this.labelShowAlert.Font = new Font("宋体", 10.5f, FontStyle.Regular, GraphicsUnit.Point, 134);
             this.labelShowAlert.ForeColor = Color.Blue;
-            this.labelShowAlert.Location = new Point(0x1a8, 0x123);
+            this.labelShowAlert.Location = new Point(424, 291);
             this.labelShowAlert.Name = "labelShowAlert";
             this.labelShowAlert.Padding = new Padding(5);
-            this.labelShowAlert.Size = new Size(0x91, 0x1a);
+            this.labelShowAlert.Size = new Size(145, 26);
             this.labelShowAlert.TabIndex = 7;
             this.labelShowAlert.Text = "添加到重传队列成功";
             this.labelShowAlert.TextAlign = ContentAlignment.MiddleCenter;
-            this.timerHideAlert.Interval = 0x7d0;
+            this.timerHideAlert.Interval = 2000;
             this.timerHideAlert.Tick += new EventHandler(this.timerHideAlert_Tick);
             base.AutoScaleDimensions = new SizeF(6f, 12f);
             base.AutoScaleMode = AutoScaleMode.Font;
             this.BackColor = Color.White;
-            base.ClientSize = new Size(0x3b7, 0x260);
+            base.ClientSize = new Size(951, 608);
             base.Controls.Add(this.labelShowAlert);
             base.Controls.Add(this.listViewLog);
             base.Name = "FormLogError";

@@ -83,7 +83,6 @@ namespace OBROVIK.Yun.UI
         public void ShowLogProc()
         {
             string key = _formTransList.textBoxKey.Text;
-            string temp = "";
             if (this.Visible)
             {
                 this._formMain.labelStatus.Text = "当天日志总数：获取中。。。";
@@ -98,7 +97,7 @@ namespace OBROVIK.Yun.UI
             }
             string sfile = ObrovikApi.GetCurrWorkingDir() + "log\\oss\\oss_" + strDate + ".log";
             int iTotalLog = 0;
-            bool bTag = false;
+            bool bSucc = false;
             if (ObrovikFile.IsFileExists(sfile))
             {
                 ObrovikFile.GetFileDataToList(ref _formTransList.m_listLog, sfile);
@@ -133,7 +132,7 @@ namespace OBROVIK.Yun.UI
                             continue;
                         }
                         iFailCount++;
-                        bTag = false;
+                        bSucc = false;
                     }
                     else
                     {
@@ -142,11 +141,10 @@ namespace OBROVIK.Yun.UI
                             continue;
                         }
                         iSuccCount++;
-                        bTag = true;
+                        bSucc = true;
                     }
 
-                    temp = _formTransList.m_listLog[i];
-                    strArr = temp.Split('\t');
+                    strArr = _formTransList.m_listLog[i].Split('\t');
                     if (strArr.Length >= 8)
                     {
                         lvi = new ListViewItem(i.ToString());
@@ -166,7 +164,7 @@ namespace OBROVIK.Yun.UI
                         {
                             lvi.SubItems.Add("");
                         }
-                        if (bTag)
+                        if (bSucc)
                         {
                             this.listViewLog.Items.Add(lvi);
                             this.listViewLog.Items[this.listViewLog.Items.Count - 1].EnsureVisible();
@@ -233,7 +231,6 @@ namespace OBROVIK.Yun.UI
             if (listViewLog.FocusedItem != null)
             {
                 string bucketname = listViewLog.FocusedItem.SubItems[m_iBucket].Text;
-                string strSrcFileAndSize = listViewLog.FocusedItem.SubItems[m_iSize].Text;
                 string strUpOrDown = listViewLog.FocusedItem.SubItems[m_iUpOrDown].Text;
                 string strUsetime = listViewLog.FocusedItem.SubItems[m_iUsetime].Text;
                 string strSrcFile = listViewLog.FocusedItem.SubItems[m_iSrcFile].Text;
@@ -260,8 +257,8 @@ namespace OBROVIK.Yun.UI
                 }
                 else if (strUpOrDown == "下载")
                 {
-                    string strDstFile = listViewLog.FocusedItem.SubItems[m_iSrcFile].Text;
-                    ObrovikFile.ApiOpenTxtFile(strDstFile);
+                    string strSrcFile = listViewLog.FocusedItem.SubItems[m_iSrcFile].Text;
+                    ObrovikFile.ApiOpenTxtFile(strSrcFile);
                 }
             }
         }
@@ -271,8 +268,8 @@ namespace OBROVIK.Yun.UI
             if (listViewLog.Items.Count == 0) return;
             if (listViewLog.FocusedItem != null)
             {
-                string strSrcFileAndSize = listViewLog.FocusedItem.SubItems[m_iSrcFile].Text;
-                ObrovikFile.ApiOpenExplorer(strSrcFileAndSize);
+                string strSrcFile = listViewLog.FocusedItem.SubItems[m_iSrcFile].Text;
+                ObrovikFile.ApiOpenExplorer(strSrcFile);
 
             }
         }
