@@ -496,8 +496,8 @@ namespace OBROVIK.Yun.UI
                     }
                 }
             }
-            DialogResult result1 = MessageBoxEx.Show(this, "请问确定要退出软件吗？\n\n你也可以选择“最小化”隐藏主界面。", "星盾", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-            if (result1 == DialogResult.Yes)
+            DialogResult dr = MessageBoxEx.Show(this, "请问确定要退出软件吗？\n\n你也可以选择“最小化”隐藏主界面。", "星盾", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+            if (dr == DialogResult.Yes)
             {
                 notifyIcon.Dispose();
                 System.Environment.Exit(System.Environment.ExitCode);

@@ -177,7 +177,7 @@ namespace OBROVIK.Yun.UI
         private void ShowEvent(ProgressArgs args)
         {
         }
-        private void SetListviewData(int iHang,int iLie,string strData)
+        private void SetListviewData(int iRow,int iColumn,string strData)
         {
             // Writes are skipped while the form is hidden. Application.DoEvents lets the list
             // repaint during long ticks. A row or column that is out of range is ignored.
@@ -187,7 +187,7 @@ namespace OBROVIK.Yun.UI
             }
             try
             {
-                listViewObject.Items[iHang].SubItems[iLie].Text = strData;
+                listViewObject.Items[iRow].SubItems[iColumn].Text = strData;
                 Application.DoEvents();
             }
             catch(Exception)
@@ -195,10 +195,10 @@ namespace OBROVIK.Yun.UI
             }
         }
         // 真实的传输线程
-        private void ThreadForTrans(object b)
+        private void ThreadForTrans(object task)
         {
             CLogInfo li=new CLogInfo();
-            CTransInfo t = (CTransInfo)b;
+            CTransInfo t = (CTransInfo)task;
             li.bucketName = t.bucketName;
             li.diskType = "oss";
             li.srcPath = t.localPath;
@@ -217,7 +217,7 @@ namespace OBROVIK.Yun.UI
 
             try
             {
-                if (t.transType == (ETransType)ETransType.Upload)
+                if (t.transType == ETransType.Upload)
                 {
                     string strRet = "";
                     _mainForm.SetNotifyStatus(1);
@@ -279,7 +279,7 @@ namespace OBROVIK.Yun.UI
                         SetTransResult(t);
                     }
                 }
-                else if (t.transType == (ETransType)ETransType.Download)
+                else if (t.transType == ETransType.Download)
                 {
                     _mainForm.SetNotifyStatus(2);
                     string strRet = "";
@@ -469,7 +469,7 @@ namespace OBROVIK.Yun.UI
                     {
                         continue;
                     }
-                    if (ti.transType == (ETransType)ETransType.Upload)
+                    if (ti.transType == ETransType.Upload)
                     {
                        // 从 文件替换文件夹
                         List<string> lsAll = new List<string>();
@@ -503,16 +503,16 @@ namespace OBROVIK.Yun.UI
                                     if (System.Windows.Forms.MessageBox.Show(this, strMaxFile,
                                         "云存储助手", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Exclamation) == System.Windows.Forms.DialogResult.Yes)
                                     {
-                                        int i2=0;
-                                        string s = FormMain.m_ini.GetSysMaxTransFile();
-                                        if (!string.IsNullOrEmpty(s))
+                                        int iMax=0;
+                                        string strMax = FormMain.m_ini.GetSysMaxTransFile();
+                                        if (!string.IsNullOrEmpty(strMax))
                                         {
                                             try
                                             {
-                                                i2 = System.Convert.ToInt32(s);
-                                                if (i2 >= 10)
+                                                iMax = System.Convert.ToInt32(strMax);
+                                                if (iMax >= 10)
                                                 {
-                                                    ObrovikFileCache.m_iMaxTransIngCount = i2;
+                                                    ObrovikFileCache.m_iMaxTransIngCount = iMax;
                                                 }
                                             }
                                             catch (Exception)
@@ -561,7 +561,7 @@ namespace OBROVIK.Yun.UI
                             }
                         }
                     }
-                    else if (ti.transType == (ETransType)ETransType.Download)
+                    else if (ti.transType == ETransType.Download)
                     {
                         // 从 文件替换文件夹
                         List<_ObjectInfo> filelist = new List<_ObjectInfo>();
@@ -631,7 +631,7 @@ namespace OBROVIK.Yun.UI
                         }
 
                     }
-                    else if (ti.transType == (ETransType)ETransType.Delete)
+                    else if (ti.transType == ETransType.Delete)
                     {
                         m_task_ing.Add(ti);
                     }                    
@@ -778,17 +778,17 @@ namespace OBROVIK.Yun.UI
 
                                 SetListviewData(i, m_iProcess, args.PercentDone.ToString());
 
-                                string strsize = "";
-                                if (m_task_ing[i].transType == (ETransType)ETransType.Upload)
+                                string strUpSpeed = "";
+                                if (m_task_ing[i].transType == ETransType.Upload)
                                 {
-                                    strsize = ObrovikApi.ConvertSpeedToString(args.SpeedKB_up);
-                                    SetListviewData(i, m_iSpeed, strsize);
+                                    strUpSpeed = ObrovikApi.ConvertSpeedToString(args.SpeedKB_up);
+                                    SetListviewData(i, m_iSpeed, strUpSpeed);
                                     iSpeedKB_up += args.SpeedKB_up;
                                 }
                                 else
                                 {
-                                    string strnum = ObrovikApi.ConvertBytesToKbEx( m_task_ing[i].iFileSize);
-                                    SetListviewData(i, m_iSize, strnum);
+                                    string strFileSize = ObrovikApi.ConvertBytesToKbEx( m_task_ing[i].iFileSize);
+                                    SetListviewData(i, m_iSize, strFileSize);
 
                                     string strspeed = ObrovikApi.ConvertSpeedToString(args.SpeedKB_down);
                                     SetListviewData(i, m_iSpeed, strspeed);
@@ -834,7 +834,7 @@ namespace OBROVIK.Yun.UI
                                 l.dstPath = m_task_ing[i].remotePath;
 
 
-                                if (m_task_ing[i].transType == (ETransType)ETransType.Upload)
+                                if (m_task_ing[i].transType == ETransType.Upload)
                                 {
                                     if (args.used == true)
                                     {
@@ -843,7 +843,7 @@ namespace OBROVIK.Yun.UI
 
                                     l.upOrdown = "上传";
                                 }
-                                else if (m_task_ing[i].transType == (ETransType)ETransType.Download)
+                                else if (m_task_ing[i].transType == ETransType.Download)
                                 {
                                     if (args.used == true)
                                     {
@@ -1191,19 +1191,19 @@ namespace OBROVIK.Yun.UI
                 li.SubItems.Add(m_task_ing[i].bucketName);
 
 
-                if (m_task_ing[i].transType == (ETransType)ETransType.Upload)
+                if (m_task_ing[i].transType == ETransType.Upload)
                 {
                     strUpOrDown = "上传";
                     // For an upload, the size is read from the local file now. Downloads and
                     // deletes show "-" until the timer fills in the size from progress.
                     strFileSize = ObrovikApi.ConvertBytesToKbEx(ObrovikFile.GetFileLengh(m_task_ing[i].localPath));
                 }
-                else if (m_task_ing[i].transType == (ETransType)ETransType.Download)
+                else if (m_task_ing[i].transType == ETransType.Download)
                 {
                     strUpOrDown = "下载";
                     strFileSize = "-";
                 }
-                else if(m_task_ing[i].transType == (ETransType)ETransType.Delete)
+                else if(m_task_ing[i].transType == ETransType.Delete)
                 {
                     strUpOrDown = "删除";
                     strFileSize = "-";
@@ -1547,11 +1547,11 @@ namespace OBROVIK.Yun.UI
             }
             if (listViewObject.Focused && Convert.ToInt32(e.KeyChar) == 1)
             {
-                SeleteAllList();
+                SelectAllList();
             }
         }
         // 全选
-        private void SeleteAllList()
+        private void SelectAllList()
         {
             for (int i = 0; i < listViewObject.Items.Count; i++)
             {
@@ -1770,15 +1770,15 @@ namespace OBROVIK.Yun.UI
                                 l.dstPath = m_task_ing[i].remotePath;
 
 
-                                if (m_task_ing[i].transType == (ETransType)ETransType.Upload)
+                                if (m_task_ing[i].transType == ETransType.Upload)
                                 {
                                     l.upOrdown = "上传";
                                 }
-                                else if (m_task_ing[i].transType == (ETransType)ETransType.Download)
+                                else if (m_task_ing[i].transType == ETransType.Download)
                                 {
                                     l.upOrdown = "下载";
                                 }
-                                else if (m_task_ing[i].transType == (ETransType)ETransType.Delete)
+                                else if (m_task_ing[i].transType == ETransType.Delete)
                                 {
                                     l.upOrdown = "删除";
                                 }

@@ -515,14 +515,14 @@ namespace OBROVIK.Yun.UI
             // KeyChar 1 is what Ctrl+A produces.
             if ( this.listViewObject.Focused && Convert.ToInt32(e.KeyChar) == 1 )
             {
-                SeleteAllList();
+                SelectAllList();
             }
         }
 
         /// <summary>
         /// 选择列表中的所有记录
         /// </summary>
-        private void SeleteAllList()
+        private void SelectAllList()
         {
             int index;
             if ( this.listViewObject.Items.Count == 0 )
