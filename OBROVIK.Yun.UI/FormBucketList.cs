@@ -57,8 +57,8 @@ namespace OBROVIK.Yun.UI
             {
                 strLastTime = "(从未传输)";
             }
-            string strVar = "待传输队列：" + nTransTotalCount + "，上次传输时间：" + strLastTime + "，最后一次查看的Bucket为：" + strLastBucket;
-            labelInfo.Text = strVar;
+            string strInfo = "待传输队列：" + nTransTotalCount + "，上次传输时间：" + strLastTime + "，最后一次查看的Bucket为：" + strLastBucket;
+            labelInfo.Text = strInfo;
             Application.DoEvents();
 
             // Cleared before connecting, so on a refresh or a failed login no stale buckets

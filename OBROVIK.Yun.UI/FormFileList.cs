@@ -21,7 +21,7 @@ namespace OBROVIK.Yun.UI
         bool m_bTimerTrans = true;
         List<string> m_HistoryPathArray = new List<string>();
         int m_iHistoryPathIndex = -1;
-        string m_bLastBucket = "";
+        string m_LastBucket = "";
         bool m_SearchWholeBucket = false;
         SizeCache m_dir_cache = new SizeCache();
         private Color m_ListBackColor;
@@ -112,7 +112,7 @@ namespace OBROVIK.Yun.UI
         void MakeBuckets(bool bReload = false)
         {
             string sListViewBucketSelect = GlobalOSS.m_ini.GetSysLastBucket();
-            m_bLastBucket = sListViewBucketSelect;
+            m_LastBucket = sListViewBucketSelect;
             listViewBucket.Items.Clear();             //先把集合清空
             GlobalOSS.CurrBucket = sListViewBucketSelect;      //初始值
             
@@ -259,7 +259,7 @@ namespace OBROVIK.Yun.UI
             List<_ObjectInfo> listObj = new List<_ObjectInfo>();
             List<_ObjectInfo> listDir = new List<_ObjectInfo>();
             string sExt = "";
-            string sifExt = "";
+            string sPrefix = "";
 
             string subPath = textBoxKey.Text;       //子路径(搜索）
             
@@ -271,8 +271,8 @@ namespace OBROVIK.Yun.UI
             {
                 if (subPath.IndexOf('*') == -1)
                 {
-                    sifExt = subPath;
-                    strSubPath += sifExt;
+                    sPrefix = subPath;
+                    strSubPath += sPrefix;
                 }
                 else
                 {
@@ -280,11 +280,11 @@ namespace OBROVIK.Yun.UI
                     if (items.Length >= 2)
                     {
 
-                        sifExt = items[0];
+                        sPrefix = items[0];
                         sExt = items[1];
 
                         sExt = sExt.ToLower();
-                        strSubPath += sifExt;
+                        strSubPath += sPrefix;
                     }
                 }
             }
@@ -303,21 +303,21 @@ namespace OBROVIK.Yun.UI
 
             // sBucket receives a value from this call, but below it serves only as scratch space
             // for the lowercase key.
-            string proc = m_sdk.ListObjectsProc(strBucket, strSubPath, tmpSearch, ref listObj, ref listDir, ref sBucket);
+            string strResult = m_sdk.ListObjectsProc(strBucket, strSubPath, tmpSearch, ref listObj, ref listDir, ref sBucket);
             // Only a failed connection aborts the listing. Any other text returned here is
             // ignored, and the rows received are still shown. With internal transfer on, the saved
             // setting is turned off so the next attempt does not use it.
-            if (proc.IndexOf("无法连接到远程服务器") != -1)
+            if (strResult.IndexOf("无法连接到远程服务器") != -1)
             {
-                string strx = "发生错误：" + proc;
-                labelNote.Text = proc;
+                string strMsg = "发生错误：" + strResult;
+                labelNote.Text = strResult;
                 labelSearchResult.Visible = false;
                 if (m_bEcsInternal)
                 {
-                    strx += "\n\n可能是内网传输设置错误，软件将取消ECS内网，请重试。";
+                    strMsg += "\n\n可能是内网传输设置错误，软件将取消ECS内网，请重试。";
                     FormMain.m_ini.SetSysInnerServer("0");
                 }
-                MessageBoxEx.Show(this, strx, "jalranix", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBoxEx.Show(this, strMsg, "jalranix", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
 
@@ -370,7 +370,7 @@ namespace OBROVIK.Yun.UI
                 // The search prefix is put back in front of the returned key, both in the shown
                 // name and in the stored real path. Handlers later prepend CurrPath to the real
                 // path, so the real path stays relative to the current directory.
-                strObjectName = sifExt + listObj[i].Key;
+                strObjectName = sPrefix + listObj[i].Key;
                 if (strObjectName.LastIndexOf('/') == strObjectName.Length - 1)
                 {
                     strObjectName = ObrovikApi.GetLeftSubstring(strObjectName, strObjectName.Length - 1);
@@ -400,7 +400,7 @@ namespace OBROVIK.Yun.UI
                 item.SubItems.Add("-");                                     //处理
                 // The real path keeps its trailing '/'. Double-click and delete use that slash to
                 // tell a folder from a file.
-                item.SubItems.Add(sifExt + listObj[i].Key);                     //保存真实路径
+                item.SubItems.Add(sPrefix + listObj[i].Key);                     //保存真实路径
                 this.listViewObject.Items.Add(item);                      //写到OBJECT框
             }
 
@@ -439,12 +439,12 @@ namespace OBROVIK.Yun.UI
                     }
 
                     ListViewItem item = new ListViewItem(strObjectName, this.imageListObject.Images.Count - 1);
-                    item.SubItems[0].Text = sifExt + strObjectName;                        //文件名
+                    item.SubItems[0].Text = sPrefix + strObjectName;                        //文件名
                     item.SubItems.Add(ObrovikApi.ConvertBytesToKbEx(listDir[i].Size));          //大小
                     item.SubItems.Add(listDir[i].LastModified.ToString("yyyy-MM-dd HH:mm:ss"));             //时间
                     item.SubItems.Add("-");                                                 //文件个数
                     item.SubItems.Add("-");                                                 //处理
-                    item.SubItems.Add(sifExt + listDir[i].Key);                            //保存真实路径
+                    item.SubItems.Add(sPrefix + listDir[i].Key);                            //保存真实路径
                     this.listViewObject.Items.Add(item);                                    //写到OBJECT框
                 }
                 else
@@ -455,14 +455,14 @@ namespace OBROVIK.Yun.UI
                         strObjectName = ObrovikApi.GetLeftSubstring(strObjectName, strObjectName.Length - 1);
                     }
                     ListViewItem item = new ListViewItem(strObjectName);
-                    item.SubItems[0].Text = sifExt + strObjectName;                  //文件名
+                    item.SubItems[0].Text = sPrefix + strObjectName;                  //文件名
                     item.SubItems.Add(ObrovikApi.ConvertBytesToKbEx(listDir[i].Size));        //大小
 
                     item.SubItems.Add(listDir[i].LastModified.ToString("yyyy-MM-dd HH:mm:ss"));             //时间
 
                     item.SubItems.Add("-");                     //文件个数
                     item.SubItems.Add("-");                     //处理
-                    item.SubItems.Add(sifExt + listDir[i].Key);                 //保存真实路径
+                    item.SubItems.Add(sPrefix + listDir[i].Key);                 //保存真实路径
                     this.listViewObject.Items.Add(item);      //写到OBJECT框
                 }
             }
@@ -545,10 +545,10 @@ namespace OBROVIK.Yun.UI
         private void ReloadObjectsList()
         {
             string strSubPath = textBoxKey.Text;
-            string[] temArray = strSubPath.Split('*');
+            string[] strItems = strSubPath.Split('*');
             // More than one '*' splits into three or more pieces and is rejected here, because
             // ReloadObjects reads only the first two pieces.
-            if (temArray.Length > 2)
+            if (strItems.Length > 2)
             {
                 MessageBoxEx.Show(this, "搜索条件，只允许一个“*”号，如“*.mp3”，请重新输入。", "jalranix", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
@@ -643,16 +643,16 @@ namespace OBROVIK.Yun.UI
             }
 
             //修改显示
-            string sret = m_sdk.GetBucketAcl(GlobalOSS.CurrBucket);
+            string strAcl = m_sdk.GetBucketAcl(GlobalOSS.CurrBucket);
             // Only public-read and public-read-write count as readable. Any other answer,
             // including an error text, counts as private, which sets what the copy-URL message
             // says.
-            sret = sret.ToLower();
-            if (sret == "publicreadwrite")
+            strAcl = strAcl.ToLower();
+            if (strAcl == "publicreadwrite")
             {
                 m_bObjectCanRead = true;
             }
-            else if (sret == "publicread")
+            else if (strAcl == "publicread")
             {
                 m_bObjectCanRead = true;
             }
@@ -1013,16 +1013,16 @@ namespace OBROVIK.Yun.UI
         private void 上传目录ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             string strDir = ObrovikFile.GetFolderBrowser();
-            string oDir = "";
+            string strLocalDir = "";
             string remoteDir = "";
 
             if (strDir.Length != 0)
             {
-                oDir = strDir.TrimEnd('\\') + "\\";
+                strLocalDir = strDir.TrimEnd('\\') + "\\";
 
                 // Only the most recent directory is remembered, so the repeat warning covers
                 // back-to-back adds of the same folder.
-                if (m_LastSendFile == oDir)
+                if (m_LastSendFile == strLocalDir)
                 {
                     //对目录的重复检查
                     DialogResult drx = MessageBoxEx.Show(this, "您上一次已经添加过对目录 " + m_LastSendFile + " 的传输任务，确定要重复添加吗？", "jalranix", MessageBoxButtons.YesNo, MessageBoxIcon.Information);
@@ -1031,7 +1031,7 @@ namespace OBROVIK.Yun.UI
                         return;
                     }
                 }
-                m_LastSendFile = oDir;
+                m_LastSendFile = strLocalDir;
                 
 
                 System.IO.DirectoryInfo dinfo = new System.IO.DirectoryInfo(strDir);
@@ -1049,7 +1049,7 @@ namespace OBROVIK.Yun.UI
                 //工作线程…
                 CTransInfo transinfo = new CTransInfo();
                 transinfo.bucketName = GlobalOSS.CurrBucket;
-                transinfo.localPath = oDir;
+                transinfo.localPath = strLocalDir;
                 transinfo.remotePath = remoteDir;
                 transinfo.transType = ETransType.Upload;     //上传
 
@@ -1076,13 +1076,13 @@ namespace OBROVIK.Yun.UI
             int i = ObrovikFile.GetFileBrowserEx("", ref strfile, "");
             if (i != 0)
             {
-                string[] temParray = strfile.ToArray();
-                for (i = 0; i < temParray.Length; i++)
+                string[] strFiles = strfile.ToArray();
+                for (i = 0; i < strFiles.Length; i++)
                 {
                     //2013-12-27文件转移后，上传报错文件未找到
-                    string strDstFile = ObrovikFile.GetFileNameFromPath(temParray[i]);
+                    string strDstFile = ObrovikFile.GetFileNameFromPath(strFiles[i]);
                     string strDstPath = GlobalOSS.CurrPath;
-                    string strLocalPath = temParray[i];
+                    string strLocalPath = strFiles[i];
 
                     strDstPath = GlobalOSS.CurrPath + strDstFile;
 
@@ -1098,7 +1098,7 @@ namespace OBROVIK.Yun.UI
                 }
                 this._mainForm.AlertStartTrans();
                 m_LastLabel = labelNote.Text;
-                labelNote.Text = temParray.Length.ToString() + "个文件已加入到传输队列，请耐心等待";
+                labelNote.Text = strFiles.Length.ToString() + "个文件已加入到传输队列，请耐心等待";
                 timerClearNote.Enabled = true;
 
                 labelSearchResult.Text = labelNote.Text;
@@ -1521,8 +1521,8 @@ namespace OBROVIK.Yun.UI
             }
 
             //提示
-            string strTishText = "剪贴板中有" + files.Count.ToString() + "个文件或目录，确定上传到：" + GlobalOSS.CurrBucket + "/" + GlobalOSS.CurrPath + " 吗？";
-            DialogResult dr = MessageBoxEx.Show(this, strTishText, "jalranix", MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
+            string strPrompt = "剪贴板中有" + files.Count.ToString() + "个文件或目录，确定上传到：" + GlobalOSS.CurrBucket + "/" + GlobalOSS.CurrPath + " 吗？";
+            DialogResult dr = MessageBoxEx.Show(this, strPrompt, "jalranix", MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
             if (dr != DialogResult.OK)
             {
                 return;
@@ -1832,8 +1832,8 @@ namespace OBROVIK.Yun.UI
             // handlers fill both fields before opening their dialogs.
             GlobalOSS.EditBucketName = "";
             GlobalOSS.EditBucketEndpoint = "";
-            FormBucketCreate fclg = new FormBucketCreate();
-            DialogResult dr = fclg.ShowDialog();
+            FormBucketCreate formCreate = new FormBucketCreate();
+            DialogResult dr = formCreate.ShowDialog();
             if (dr == DialogResult.OK)
             {
                 //显示Bucket列表
@@ -1904,8 +1904,8 @@ namespace OBROVIK.Yun.UI
                 return;
             }
 
-            FormBucketCreate fclg = new FormBucketCreate();
-            DialogResult dr = fclg.ShowDialog();
+            FormBucketCreate formCreate = new FormBucketCreate();
+            DialogResult dr = formCreate.ShowDialog();
             if (dr == DialogResult.OK)
             {
                 //显示Bucket列表
@@ -1932,8 +1932,8 @@ namespace OBROVIK.Yun.UI
                 return;
             }
 
-            FormBucketDelete fclg = new FormBucketDelete();
-            DialogResult dr = fclg.ShowDialog();
+            FormBucketDelete formDelete = new FormBucketDelete();
+            DialogResult dr = formDelete.ShowDialog();
             if (dr == DialogResult.OK)
             {
                 //显示Bucket列表
@@ -2121,16 +2121,16 @@ namespace OBROVIK.Yun.UI
 
         private void 关于我们ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            FormAboutUs fclg = new FormAboutUs();
-            fclg.ShowDialog();
+            FormAboutUs formAbout = new FormAboutUs();
+            formAbout.ShowDialog();
         }
 
         private void 属性ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            FormOSSInfo fin = new FormOSSInfo();
-            fin.ShowInTaskbar = false;
-            DialogResult dR = fin.ShowDialog();
-            if (dR == DialogResult.OK)
+            FormOSSInfo formInfo = new FormOSSInfo();
+            formInfo.ShowInTaskbar = false;
+            DialogResult dr = formInfo.ShowDialog();
+            if (dr == DialogResult.OK)
             {
                 m_SearchWholeBucket = false;
                 m_InitResult = false;

@@ -219,7 +219,7 @@ namespace OBROVIK.Yun.UI
             if (strRet.IndexOf("</OBROVIKVersion>") != -1)
             {
                 string strVersion = ObrovikApi.GetHtmlData(strRet, "<OBROVIKVersion>", "</OBROVIKVersion>");
-                string strUrl1=ObrovikApi.GetHtmlData(strRet, "<OBROVIKUpdateUrl>", "</OBROVIKUpdateUrl>");
+                string strUpdateUrl=ObrovikApi.GetHtmlData(strRet, "<OBROVIKUpdateUrl>", "</OBROVIKUpdateUrl>");
                 string strAbout = ObrovikApi.GetHtmlData(strRet, "<OBROVIKUpdateAbout>", "</OBROVIKUpdateAbout>");
                 if (strVersion.Length != 0)
                 {
@@ -232,9 +232,9 @@ namespace OBROVIK.Yun.UI
                         {
                             // Only absolute http or https addresses from the reply are opened.
                             // Relative paths and other schemes are ignored.
-                            if (IsWebUrl(strUrl1))
+                            if (IsWebUrl(strUpdateUrl))
                             {
-                                ObrovikApi.ApiOpenUrl(strUrl1);
+                                ObrovikApi.ApiOpenUrl(strUpdateUrl);
                             }
                         }
                         else

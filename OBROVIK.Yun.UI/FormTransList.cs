@@ -143,15 +143,15 @@ namespace OBROVIK.Yun.UI
             // Counts of 10000 or more are split into 万 and a remainder. For example, 123456 gives
             // "12万3456个", 20000 gives "2万0个" and 5000 gives "5000个".
             Int64 it1 = m_FormTransing.GetTransTaskingCount();
-            string strT1 = "";
+            string strCount = "";
             if (it1 >= 10000)
             {
                 Int64 it = it1 / 10000;
-                strT1 = it.ToString() + "万";
+                strCount = it.ToString() + "万";
             }
-            strT1 = strT1 + (it1 % 10000).ToString() + "个";
+            strCount = strCount + (it1 % 10000).ToString() + "个";
 
-            string status = "传输中的文件列表：" + strT1;
+            string status = "传输中的文件列表：" + strCount;
 
             _mainForm.labelStatus.Text = status;
 
@@ -172,10 +172,10 @@ namespace OBROVIK.Yun.UI
             buttonTransing.Font = f1;
             buttonTransWait.Font = f1;
             buttonFailed.Font = f1;
-            string strT;
+            string strStatus;
             // The totals come from the main form's counters, not from the list views here.
-            strT = "当天日志总数：" + _mainForm.m_iTotalLog.ToString() + "，显示已完成的前：" + _mainForm.m_iSuccLog.ToString() + " 条。";
-            _mainForm.labelStatus.Text = strT;
+            strStatus = "当天日志总数：" + _mainForm.m_iTotalLog.ToString() + "，显示已完成的前：" + _mainForm.m_iSuccLog.ToString() + " 条。";
+            _mainForm.labelStatus.Text = strStatus;
             Application.DoEvents();
 
 
@@ -199,9 +199,9 @@ namespace OBROVIK.Yun.UI
             buttonSucced.Font = f1;
 
             buttonTransing.Font = f1;
-            string strT;
-            strT = "当天日志总数：" + _mainForm.m_iTotalLog.ToString() + "，显示已失败的前：" + _mainForm.m_iFailLog.ToString() + " 条。";
-            _mainForm.labelStatus.Text = strT;
+            string strStatus;
+            strStatus = "当天日志总数：" + _mainForm.m_iTotalLog.ToString() + "，显示已失败的前：" + _mainForm.m_iFailLog.ToString() + " 条。";
+            _mainForm.labelStatus.Text = strStatus;
             Application.DoEvents();
 
             m_FormTransing.Hide();
@@ -300,9 +300,9 @@ namespace OBROVIK.Yun.UI
             m_FormTransing.Hide();
             m_FormTranswait.Show();
 
-            string strT;
-            strT = "等待传输的文件列表：" + m_FormTranswait.listViewObject.Items.Count.ToString() + " 条";
-            _mainForm.labelStatus.Text = strT;
+            string strStatus;
+            strStatus = "等待传输的文件列表：" + m_FormTranswait.listViewObject.Items.Count.ToString() + " 条";
+            _mainForm.labelStatus.Text = strStatus;
             Application.DoEvents();
             buttonRefresh.Visible = false;
             textBoxKey.Visible = false;

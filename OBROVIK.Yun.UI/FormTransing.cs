@@ -286,7 +286,7 @@ namespace OBROVIK.Yun.UI
 
                     string strFilePath = "";
                     long fileLen = 0;
-                    string lastMofify = "";
+                    string strObjectType = "";
 
                     CYunAuthCfg c = new CYunAuthCfg();
                     c.YunType = "oss";
@@ -304,7 +304,7 @@ namespace OBROVIK.Yun.UI
 
                     // The download size comes from the object's metadata before the transfer. It
                     // is the size shown in the list and written to the log.
-                    t.sdk.GetObjectInfo(t.bucketName, t.remotePath, ref strFilePath, ref fileLen, ref lastMofify);
+                    t.sdk.GetObjectInfo(t.bucketName, t.remotePath, ref strFilePath, ref fileLen, ref strObjectType);
                     t.iFileSize = fileLen;
 
 
@@ -455,17 +455,17 @@ namespace OBROVIK.Yun.UI
             m_task_ing.Clear();
             ObrovikFileCache.ClearTransIngList();
             string bucket = "";
-            string snkPath = "";
+            string strPath = "";
             for (int i = 0; i < m_task_wait.Count; i++)
             {
-                snkPath = m_task_wait[i].line;
+                strPath = m_task_wait[i].line;
 
                 // A wait-list line ending in '/' or '\' names a folder and is expanded into one
                 // task per file. Any other line is queued unchanged.
-                if ((snkPath.LastIndexOf('/') == snkPath.Length - 1) || (snkPath.LastIndexOf('\\') == snkPath.Length - 1))
+                if ((strPath.LastIndexOf('/') == strPath.Length - 1) || (strPath.LastIndexOf('\\') == strPath.Length - 1))
                 {
                     CTransInfo ti = new CTransInfo();
-                    if(ObrovikFileCache.AnalysisTransInfo(ref ti,snkPath)==false)
+                    if(ObrovikFileCache.AnalysisTransInfo(ref ti,strPath)==false)
                     {
                         continue;
                     }
@@ -546,18 +546,18 @@ namespace OBROVIK.Yun.UI
                             // turned into slashes and one pass of "//" to "/". Example: localPath
                             // "D:\a\", file "D:\a\b\c.txt" and remotePath "x/" give "x//b\c.txt",
                             // then "x//b/c.txt", then "x/b/c.txt".
-                            snkPath = ti.remotePath + "/" + lsAll[j].Substring(ti.localPath.Length, lsAll[j].Length - ti.localPath.Length).TrimStart('\\', '/');
-                            snkPath = snkPath.Replace("\\", "/");
-                            snkPath = snkPath.Replace("//", "/");
+                            strPath = ti.remotePath + "/" + lsAll[j].Substring(ti.localPath.Length, lsAll[j].Length - ti.localPath.Length).TrimStart('\\', '/');
+                            strPath = strPath.Replace("\\", "/");
+                            strPath = strPath.Replace("//", "/");
 
-                            CTransInfo tii = new CTransInfo();
-                            tii.bucketName=ti.bucketName;
-                            tii.transType = ti.transType;
-                            tii.localPath = lsAll[j];
-                            tii.remotePath = snkPath;
-                            if (ObrovikFileCache.MakeTrans2String(ref tii))
+                            CTransInfo subTask = new CTransInfo();
+                            subTask.bucketName=ti.bucketName;
+                            subTask.transType = ti.transType;
+                            subTask.localPath = lsAll[j];
+                            subTask.remotePath = strPath;
+                            if (ObrovikFileCache.MakeTrans2String(ref subTask))
                             {
-                                m_task_ing.Add(tii);
+                                m_task_ing.Add(subTask);
                             }
                         }
                     }
@@ -598,7 +598,7 @@ namespace OBROVIK.Yun.UI
                         int fileCount = 0;
                         for (int j = 0; j < dirlist.Count; j++)
                         {
-                            CTransInfo tii = new CTransInfo();
+                            CTransInfo subTask = new CTransInfo();
                             fileCount++;
                             // This branch has no limit on the number of part files. A batch is
                             // flushed when the count passes m_iMaxListPerFile.
@@ -610,23 +610,23 @@ namespace OBROVIK.Yun.UI
 
                                 fileCount = 0;
                             }
-                            tii.bucketName = ti.bucketName;
-                            tii.localPath = ti.localPath + dirlist[j].Key;
-                            tii.localPath = tii.localPath.Replace("/", "\\");
+                            subTask.bucketName = ti.bucketName;
+                            subTask.localPath = ti.localPath + dirlist[j].Key;
+                            subTask.localPath = subTask.localPath.Replace("/", "\\");
                             // The literal is two backslashes, so a doubled separator left by the
                             // join becomes one.
-                            tii.localPath = tii.localPath.Replace("\\\\","\\");
-                            tii.remotePath = ti.remotePath + "/" + dirlist[j].Key;
-                            tii.remotePath = tii.remotePath.Replace("\\", "/");
+                            subTask.localPath = subTask.localPath.Replace("\\\\","\\");
+                            subTask.remotePath = ti.remotePath + "/" + dirlist[j].Key;
+                            subTask.remotePath = subTask.remotePath.Replace("\\", "/");
                             // Two passes of replacing "//" collapse runs of up to four slashes.
                             // Example: "a////b" becomes "a//b" and then "a/b".
-                            tii.remotePath = tii.remotePath.Replace("//", "/");
-                            tii.remotePath = tii.remotePath.Replace("//", "/");
-                            tii.transType = ti.transType;
+                            subTask.remotePath = subTask.remotePath.Replace("//", "/");
+                            subTask.remotePath = subTask.remotePath.Replace("//", "/");
+                            subTask.transType = ti.transType;
 
-                            if (ObrovikFileCache.MakeTrans2String(ref tii))
+                            if (ObrovikFileCache.MakeTrans2String(ref subTask))
                             {
-                                m_task_ing.Add(tii);
+                                m_task_ing.Add(subTask);
                             }
                         }
 
@@ -1589,8 +1589,8 @@ namespace OBROVIK.Yun.UI
             }
 
             string strLocalFile = "";
-            string strPathA = "";
-            string strPathB = "";
+            string strLocalPath = "";
+            string strRemotePath = "";
 
             // 将剪贴板中的文件传入到结构队列
             try
@@ -1609,30 +1609,30 @@ namespace OBROVIK.Yun.UI
                         // A folder is queued with a trailing "\" locally and "/" remotely. Those
                         // trailing separators are what make ConvertWaitList expand it. Example:
                         // "D:\docs" with an empty CurrPath becomes "D:\docs\" and "docs/".
-                        strPathA = strLocalFile.TrimEnd('\\') + "\\";
+                        strLocalPath = strLocalFile.TrimEnd('\\') + "\\";
 
                         if (GlobalOSS.CurrPath.Length == 0)
                         {
-                            strPathB = di.Name + "/";
+                            strRemotePath = di.Name + "/";
                         }
                         else
                         {
-                            strPathB = GlobalOSS.CurrPath + "/" + di.Name + "/";
+                            strRemotePath = GlobalOSS.CurrPath + "/" + di.Name + "/";
                         }
-                        strPathB = strPathB.Replace("//", "/");
+                        strRemotePath = strRemotePath.Replace("//", "/");
                     }
                     else
                     {
-                        strPathA = strLocalFile;
+                        strLocalPath = strLocalFile;
                         // For a single file, the name is appended to CurrPath with no separator
                         // inserted.
-                        strPathB = GlobalOSS.CurrPath + ObrovikFile.GetFileNameFromPath(strLocalFile);
+                        strRemotePath = GlobalOSS.CurrPath + ObrovikFile.GetFileNameFromPath(strLocalFile);
                     }
                     ObrovikFileCache.AddWaitTransList(new CTransInfo
                     {
                         bucketName = GlobalOSS.CurrBucket,
-                        localPath = strPathA,
-                        remotePath = strPathB,
+                        localPath = strLocalPath,
+                        remotePath = strRemotePath,
                         transType = ETransType.Upload
                     });
                 }

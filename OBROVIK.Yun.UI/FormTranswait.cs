@@ -275,15 +275,15 @@ namespace OBROVIK.Yun.UI
             if ( ObrovikFile.IsFileExists(m_TransWaitFile) )
             {
                 // 如果文件存在，则判断是否修改
-                long m_state_check = ObrovikFile.GetFileLengh(m_TransWaitFile);
+                long iFileSize = ObrovikFile.GetFileLengh(m_TransWaitFile);
                 // A change is detected only by file length. A rewrite that leaves the size
                 // unchanged is not reloaded, and a file of length 0 never triggers a load on the
                 // first tick because m_LastModifySize starts at 0.
-                if ( m_state_check != m_LastModifySize )
+                if ( iFileSize != m_LastModifySize )
                 {
                     // The size is recorded before reloading, so the same length is not reloaded
                     // again on the next tick.
-                    m_LastModifySize = m_state_check;
+                    m_LastModifySize = iFileSize;
                     ReloadTransWait();
                 }
             }
