@@ -142,14 +142,14 @@ namespace OBROVIK.Yun.UI
 
             // Counts of 10000 or more are split into 万 and a remainder. For example, 123456 gives
             // "12万3456个", 20000 gives "2万0个" and 5000 gives "5000个".
-            Int64 it1 = m_FormTransing.GetTransTaskingCount();
+            Int64 iTasking = m_FormTransing.GetTransTaskingCount();
             string strCount = "";
-            if (it1 >= 10000)
+            if (iTasking >= 10000)
             {
-                Int64 it = it1 / 10000;
-                strCount = it.ToString() + "万";
+                Int64 iTenThousands = iTasking / 10000;
+                strCount = iTenThousands.ToString() + "万";
             }
-            strCount = strCount + (it1 % 10000).ToString() + "个";
+            strCount = strCount + (iTasking % 10000).ToString() + "个";
 
             string status = "传输中的文件列表：" + strCount;
 
